@@ -1,0 +1,13 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Internal, so only types in this assembly can implement it.
+/// </summary>
+internal interface IShot
+{
+    void Shoting();
+
+
+
+}

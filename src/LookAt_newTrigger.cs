@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns the player toward an object tagged Zomb while one stays in this trigger.
+/// </summary>
+public class LookAt_newTrigger : MonoBehaviour
+{
+    [SerializeField]
+    private Transform _zomb;
+    [SerializeField]
+    Controll controll;
+    [SerializeField]
+    private bool Start_Aim=false;
+    private void Job_Aim()
+    {
+        // Takes the first Zomb in the scene, which may not be the one inside the trigger.
+        _zomb = GameObject.FindGameObjectWithTag("Zomb").transform;
+    }
+    private void LateUpdate()
+    {
+        if(Start_Aim)
+        {
+            Job_Aim();
+        }
+        else
+        {
+            return;
+        }
+    }
+    private void OnTriggerStay(Collider other)
+    {
+        if(other.tag=="Zomb")
+        {
+            Start_Aim = true;
+            // On the first frame _zomb may still be null, since it is filled in LateUpdate.
+            controll.player.transform.LookAt(_zomb);
+        }
+    }
+    private void OnTriggerExit(Collider other)
+    {
+        // Any collider leaving clears the aim, not only a Zomb.
+        Start_Aim = false;
+        _zomb = null;
+    }
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class Look_Aim : MonoBehaviour
+{
+    [SerializeField] float Dist;
+    [SerializeField] float _radius;
+    [SerializeField] Transform _zombe;
+    [SerializeField] GameObject cube;
+    [SerializeField] bool Look_for;
+    [SerializeField] Transform tr_player;
+    /// <summary>
+    /// The player must carry the "Player" tag when this starts.
+    /// </summary>
+    void Start()
+    {
+        Look_for = true;
+        tr_player = GameObject.FindGameObjectWithTag("Player").transform;
+    }
+
+    /// <summary>
+    /// Each frame, the player is turned toward the first "Zomb"-tagged object if it is closer than
+    /// _radius. At least one such object must exist, because .transform is read straight from the
+    /// search result.
+    /// </summary>
+    public void Down_LookAt()
+    {
+        if (Look_for)
+        {
+            _zombe = GameObject.FindGameObjectWithTag("Zomb").transform;
+            Dist = Vector3.Distance(tr_player.position, _zombe.position);
+            if (Dist < _radius)
+            {
+                tr_player.LookAt(_zombe);
+            }
+            else
+            {
+                _zombe = null;
+            }
+        }
+        else
+        {
+        }
+    }
+    // Update is called once per frame
+    public void Update()
+    {
+        Down_LookAt();  
+    }
+}

@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Rewine_Time : MonoBehaviour
+{
+    List<Vector3> List_pos;
+    [SerializeField] Quaternion rot;
+    [Header("Сюда тыкай обьект которому надо откатить время")]
+    [SerializeField] Transform Objct;
+    [SerializeField] bool Riwene_object_Time = true;
+    [Header("Выбери кнопку")]
+    [SerializeField] KeyCode key_cobe;
+    // Start is called before the first frame update
+    void Start()
+    {
+        rot = Quaternion.Euler(new Vector3(transform.rotation.z, transform.rotation.x, transform.rotation.y));
+        List_pos = new List<Vector3>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Rewine();   
+    }
+
+    /// <summary>
+    /// Recording adds two entries per frame, position then rotation angles. While the key is held,
+    /// one entry per frame is popped and written to both position and rot, so undoing one recorded
+    /// frame takes two held frames.
+    /// </summary>
+    public void Rewine()
+    {
+        if (Riwene_object_Time)
+        {
+            List_pos.Add(Objct.position);
+            List_pos.Add(rot.eulerAngles);
+        }
+
+        if (Input.GetKey(key_cobe))
+        {
+            Riwene_object_Time = false;
+            if (!Riwene_object_Time && List_pos.Count > 0)
+            {
+                int p = List_pos.Count - 1;
+
+                Objct.position = List_pos[p];
+                rot.eulerAngles = List_pos[p];
+
+                List_pos.RemoveAt(p);
+            }
+        }
+        
+        else
+        {
+            // Recording restarts on the first frame the key is not held.
+            Riwene_object_Time = true;
+        }
+    }
+}

@@ -1,0 +1,146 @@
+using System.Collections;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
+
+/// <summary>
+/// Chases the object tagged "Player", attacks within 1.1 units, and on death leaves a ragdoll and
+/// rewards.
+/// </summary>
+public class Zombe : MonoBehaviour
+{
+    private NavMeshAgent Agent;
+    public static bool FalseDist = true;
+    public float Dist;
+    [SerializeField] private bool _setDist;
+    public static Transform _player;
+    public Animator _animZombe;
+    public GameObject Ragdoll;
+    /// <summary>
+    /// Kill counter shared by all zombie classes.
+    /// </summary>
+    public static int Point;
+    [SerializeField] private bool StartZomb;
+    public int Hp = 100;
+    public bool lookStop = true;
+    [SerializeField] private CharacterController _zombeControll;
+
+    /// <summary>
+    /// Until StartZomb is set, Dist stays 0, so the first frames take the attack branch.
+    /// </summary>
+    IEnumerator Enumerator()
+    {
+        Agent = GetComponent<NavMeshAgent>();
+        yield return new WaitForSeconds(.2f);
+        Agent.enabled = false;
+        _player = GameObject.FindGameObjectWithTag("Player").transform;
+        StartZomb = true;
+    }
+
+    public void Start()
+    {
+        StartCoroutine(Enumerator());
+        gameObject.GetComponent<Animator>().SetBool("Run1", true);
+        _zombeControll = GetComponent<CharacterController>();
+    }
+
+    public void Update()
+    {
+        WorkZombe();
+        
+        // Runs after WorkZombe, overriding any enable made this frame.
+        if (!Controll.Cam)
+        {
+            Agent.enabled = false;
+        }
+    }
+
+    public void LateUpdate()
+    {
+        if (FalseDist) {
+            if (_setDist && _player != null) {
+                Agent.SetDestination(_player.position);
+            }
+
+            if (_player == null) {
+                return;
+            }
+        }
+    }
+
+    public void Random_Artefact() {
+        // The roll is 1 to 9. Only 1, 2, 6 and 7 grant 5 points, a 4 in 9 chance.
+        int Rundory = UnityEngine.Random.RandomRange(1, 10);
+        print(Rundory);
+        switch (Rundory) { 
+            case 1:
+                Game_Artefact.Game_Artefact_TwoPoint = PlayerPrefs.GetInt("Two_Mehanic") + 5;
+                PlayerPrefs.SetInt("Two_Mehanic", Game_Artefact.Game_Artefact_TwoPoint);
+                break;
+            case 2:
+                Game_Artefact.Game_Artefact_Point = PlayerPrefs.GetInt("One_Mehanic") + 5;
+                PlayerPrefs.SetInt("One_Mehanic", Game_Artefact.Game_Artefact_Point);
+                break;
+            case 6:
+                Game_Artefact.Game_Artefact_ThreePoint = PlayerPrefs.GetInt("Three_Mehanic") + 5;
+                PlayerPrefs.SetInt("Three_Mehanic", Game_Artefact.Game_Artefact_ThreePoint);
+                break;
+            case 7:
+                Game_Artefact.Game_Artefact_four = PlayerPrefs.GetInt("four_Mehanic") + 5; 
+                PlayerPrefs.SetInt("four_Mehanic", Game_Artefact.Game_Artefact_four);
+                break;
+
+        }
+    }
+
+    public void WorkZombe()
+    {
+        transform.LookAt(_player);
+        // Keeps only yaw so the body stays upright.
+        transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
+
+        if (Hp <= 0)
+        {
+            Random_Artefact();
+            Instantiate(Ragdoll, transform.position, transform.rotation);
+            Point++;
+            NewTestSpawnZombie._pointSpawn--;
+            // Destroy is deferred to frame end, so the rest of this method still runs.
+            Destroy(gameObject);
+            if (!GameMoneyAndGameChoice.StartMoneyGame) {
+                Controll._money = PlayerPrefs.GetInt("Money") + 1;
+                PlayerPrefs.SetInt("Money", Controll._money);
+            }
+        }
+
+        if (StartZomb && _player != null) {
+            Dist = Vector3.Distance(_player.transform.position, transform.position);
+        }
+
+        // Between 1.1 and 3 units neither branch runs, so the last state holds.
+        if (Dist > 3)
+        {
+            _animZombe.SetBool("AttackFt", false);
+            _animZombe.SetBool("Run1", true);
+            _setDist = true;
+            Agent.enabled = true;
+        }
+
+        if (Dist < 1.1f)
+        {
+            _animZombe.SetBool("Run1", false);
+            Agent.enabled = false;
+            _animZombe.SetBool("AttackFt", true);
+            _setDist = false;
+        }
+    }
+
+    public void UpWokZombie() {
+        if (!GameMoneyAndGameChoice.StartMoneyGame) {
+            // Example: 100 becomes 550.
+            Hp += 450;
+        }
+    }
+}
