@@ -1,0 +1,51 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Builds scene objects as a scene file would wire them.</summary>
+static class Make
+{
+    public static GameObject Obj(string name = "obj", float x = 0, float y = 0, float z = 0, string tag = "Untagged")
+    {
+        var g = new GameObject(name) { tag = tag };
+        g.transform.position = new Vector3(x, y, z);
+        return g;
+    }
+
+    public static T With<T>(this GameObject g, params object[] fields) where T : Component, new()
+    {
+        var c = g.AddComponent<T>();
+        for (int i = 0; i < fields.Length; i += 2) Engine.Set(c, (string)fields[i], fields[i + 1]);
+        return c;
+    }
+
+    public static T Ui<T>() where T : Component, new() => Obj("ui").AddComponent<T>();
+
+    public static GameObject[] Objs(int n, bool active = true)
+    {
+        var a = new GameObject[n];
+        for (int i = 0; i < n; i++) { a[i] = Obj("item" + i); a[i].SetActive(active); }
+        return a;
+    }
+
+    public static Collider Box(this GameObject g, float size = 1, bool trigger = true)
+    {
+        var c = g.AddComponent<Collider>();
+        c.size = new Vector3(size, size, size);
+        c.isTrigger = trigger;
+        return c;
+    }
+
+    /// <summary>"Robot Kyle", tagged Player, with the HUD and the stick that Controll reads.</summary>
+    public static Controll Player(float x = 0, float z = 0)
+    {
+        var g = Obj("Robot Kyle", x, 0, z, "Player");
+        g.AddComponent<CharacterController>();
+        g.AddComponent<Animator>();
+        return g.With<Controll>("CN", Obj("Stick").AddComponent<MobileCN>(), "PointText", Ui<Text>(), "TextMoney", Ui<Text>(),
+            "UITextHpBonus", Ui<Text>(), "HpPerson", Ui<Image>(), "HpBronikUI", Ui<Image>(), "ActivGameobj", new GameObject[0],
+            "Ragdoll", Engine.Prefab("Ragdoll"), "SpeedMove", 2f);
+    }
+}
