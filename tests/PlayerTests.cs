@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
 using Xunit;
 
@@ -27,5 +28,170 @@ public class PlayerTests
         Engine.Run(0.5f);
         Assert.Equal(stopped, player.transform.position);
         Assert.False(anim.GetBool("Run"));
+    }
+}
+
+public class PlayerActionTests
+{
+    static readonly PointerEventData Touch = new PointerEventData();
+
+    [Fact]
+    public void J2_ActionButtonsSetAndClearAnimatorFlags_JumpLiftsPlayer()
+    {
+        Engine.Reset();
+        var player = Make.Player();
+        Engine.Set(player, "_jumpHeight", 1.5f);
+        var buttons = Make.Obj("Buttons");
+        var attack = buttons.With<AttackAnim>("controll", player);
+        var jump = buttons.With<JumpAnim>("controll", player);
+        var roll = buttons.With<Roll>("controll", player);
+        Engine.Frame();
+        var anim = player.PlAnimator;
+
+        attack.OnPointerDown(Touch); jump.OnPointerDown(Touch); roll.OnPointerDown(Touch);
+        Assert.True(anim.GetBool("Attack") && anim.GetBool("Jump") && anim.GetBool("Rollover"));
+        attack.OnPointerUp(Touch); jump.OnPointerUp(Touch); roll.OnPointerUp(Touch);
+        Assert.False(anim.GetBool("Attack") || anim.GetBool("Jump") || anim.GetBool("Rollover"));
+
+        player.Jump();
+        Assert.Equal(1.5f, player.transform.position.y, 3);
+    }
+
+    static void Hit(GameObject hitter, Vector3 at)
+    {
+        hitter.transform.position = at;
+        Engine.Frame();
+        hitter.transform.position = new Vector3(50, 0, 0);
+        Engine.Frame();
+    }
+
+    [Fact]
+    public void J5_HitsTakeArmourThenHp_DeathLeavesRagdoll()
+    {
+        Engine.Reset();
+        ChoiceLvl.IdDamage = 2;
+        Controll.Cam = true;
+        var player = Make.Player();
+        var g = player.gameObject;
+        var damage = g.With<Damage>("controll", player);
+        g.With<DamgeBronick>("controll", player, "damage", damage);
+        g.With<BossDamage>("controll", player);
+        var claw = Make.Obj("Claw", 50, tag: "Damage");
+        claw.Box();
+        var boss = Make.Obj("Boss fist", 50, tag: "DamageBoss");
+        boss.Box();
+        Engine.Frame();
+        Zombe._player = player.transform;
+
+        Hit(claw, Vector3.zero);
+        Assert.Equal(0.4f, player.HpBronik, 3);
+        Hit(claw, Vector3.zero);
+        Assert.Equal(-0.2f, player.HpBronik, 3);
+        Assert.Equal(1f, player.Hp);
+        Hit(claw, Vector3.zero);
+        Assert.Equal(0.1f, player.Hp, 3);
+
+        Hit(boss, Vector3.zero);
+        Assert.Equal(-1.2f, player.HpBronik, 3);
+        Assert.False(g.activeSelf);
+        Assert.False(Controll.Cam);
+        Assert.Null(Zombe._player);
+        Assert.NotNull(GameObject.Find("Ragdoll(Clone)"));
+    }
+
+    [Fact]
+    public void J6_PickupAddsBonus_SelectionHpSpendsItUpToOne()
+    {
+        Engine.Reset();
+        var player = Make.Player();
+        var pickup = Make.Obj("Bonus", 0, 0, 1);
+        pickup.Box();
+        pickup.With<PointHpBonus>("textHp", Make.Ui<UnityEngine.UI.Text>());
+        var button = Make.Obj("Hp button").With<PointHpBonus>("textHp", Make.Ui<UnityEngine.UI.Text>());
+        Engine.Frame();
+
+        button.SelectionHp();
+        Assert.Equal(1f, player.Hp);
+        player.Hp = 0.9f;
+        button.SelectionHp();
+        Assert.Equal(0.9f, player.Hp);
+
+        player.CN.OnPointerDown(new PointerEventData { position = new Vector2(0, 100) });
+        Engine.Run(0.5f);
+        Assert.Equal(1, player.HpBonus);
+        Assert.Null(GameObject.Find("Bonus"));
+
+        button.SelectionHp();
+        Engine.Frame();
+        Assert.Equal(0, player.HpBonus);
+        Assert.Equal(1f, player.Hp);
+    }
+
+    [Fact]
+    public void J7_AimTurnsPlayerToZombInRadiusOrInTrigger()
+    {
+        Engine.Reset();
+        var player = Make.Player();
+        player.player = player.gameObject;
+        var zomb = Make.Obj("Zomb", 0, 0, 5, "Zomb");
+        Make.Obj("Aim").With<Look_Aim>("_radius", 3f);
+        Engine.Frame();
+        Assert.True(Vector3.Angle(player.transform.forward, Vector3.forward) < 1);
+
+        zomb.transform.position = new Vector3(-2, 0, 0);
+        Engine.Frame();
+        Assert.True(Vector3.Angle(player.transform.forward, Vector3.left) < 1);
+
+        Engine.Reset();
+        player = Make.Player();
+        player.player = player.gameObject;
+        var area = Make.Obj("Aim area", 10);
+        area.Box(4);
+        var aim = area.With<LookAt_newTrigger>("controll", player);
+        zomb = Make.Obj("Zomb", 50, 0, 0, "Zomb");
+        zomb.Box(1, false);
+        Engine.Frame();
+        zomb.transform.position = new Vector3(10, 0, 0);
+        Engine.Run(0.1f);
+        Assert.True(Vector3.Angle(player.transform.forward, Vector3.right) < 1);
+
+        zomb.transform.position = new Vector3(50, 0, 0);
+        Engine.Frame();
+        Assert.Null(aim.GetType().GetField("_zomb", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(aim));
+    }
+
+    [Fact]
+    public void J8_PauseFreezesLevel_ResumeAndMenuExits()
+    {
+        Engine.Reset();
+        var player = Make.Player();
+        var panel = Make.Obj("Pause panel");
+        var pause = Make.Obj("Pause").With<Pause>("controll", player, "PanelPause", panel);
+        player.CN.OnPointerDown(new PointerEventData { position = new Vector2(0, 100) });
+        Engine.Run(0.5f);
+
+        pause.PauseGG();
+        Vector3 at = player.transform.position;
+        Engine.Run(0.5f);
+        Assert.True(panel.activeSelf);
+        Assert.Equal(at, player.transform.position);
+
+        pause.LoadGG();
+        Engine.Run(0.5f);
+        Assert.False(panel.activeSelf);
+        Assert.True(player.transform.position.z > at.z + 0.5f);
+
+        pause.PauseGG();
+        foreach (System.Action leave in new System.Action[] { pause.ExitGameMenu,
+            new Exit_TO_menu().Menu, new OverGG().OverGame })
+        {
+            leave();
+            Engine.Frame();
+            Assert.Equal(0, Engine.Scene);
+            Assert.Null(GameObject.Find("Robot Kyle"));
+            Assert.Equal(1f, Time.timeScale);
+            SceneManager.LoadScene(3);
+            Engine.Frame();
+        }
     }
 }
