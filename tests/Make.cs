@@ -49,3 +49,17 @@ static class Make
             "Ragdoll", Engine.Prefab("Ragdoll"), "SpeedMove", 2f);
     }
 }
+
+/// <summary>Counts the instances that started: put on a prefab to count what was spawned.</summary>
+class Spawned : MonoBehaviour
+{
+    public static int Count;
+    void Start() => Count++;
+}
+
+static class Read
+{
+    /// <summary>Reads a field by name, private or not, as an inspector shows it.</summary>
+    public static object Field(object target, string name) =>
+        target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+}
