@@ -21,6 +21,14 @@ static class Make
         return c;
     }
 
+    /// <summary>Adds a component of a type chosen at run time, fields filled as With does.</summary>
+    public static Component With(this GameObject g, System.Type type, params object[] fields)
+    {
+        var c = (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(g, null);
+        for (int i = 0; i < fields.Length; i += 2) Engine.Set(c, (string)fields[i], fields[i + 1]);
+        return c;
+    }
+
     public static T Ui<T>() where T : Component, new() => Obj("ui").AddComponent<T>();
 
     public static GameObject[] Objs(int n, bool active = true)
