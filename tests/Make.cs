@@ -29,6 +29,16 @@ static class Make
         return c;
     }
 
+    /// <summary>A tagged trigger box that appears at a spot for one frame, as a blade or a blast does.</summary>
+    public static void Strike(Vector3 at, string tag, float size = 1)
+    {
+        var blow = Obj("Strike", at.x, at.y, at.z, tag);
+        blow.Box(size);
+        Engine.Frame();
+        Object.Destroy(blow);
+        Engine.Frame();
+    }
+
     public static T Ui<T>() where T : Component, new() => Obj("ui").AddComponent<T>();
 
     public static GameObject[] Objs(int n, bool active = true)
