@@ -10,9 +10,17 @@ public class PlayerTests
     {
         Engine.Reset();
         GoGame.Go = 2;
+        Zombe.Point = 0;
+        PlayerPrefs.SetInt("Money", 75);
         var player = Make.Player();
+        player.JumpPower = 10;
         var anim = player.GetComponent<Animator>();
+        var camera = Make.Obj("Main Camera", 0, 5, -5).With<Camera3d>("Target", player.transform);
         Engine.Frame();
+        Assert.Equal("75", player.TextMoney.text);
+        Assert.Equal("0", player.PointText.text);
+        Assert.Equal("0", player.UITextHpBonus.text);
+        Assert.Equal(1f, player.HpPerson.fillAmount);
 
         player.CN.OnPointerDown(new PointerEventData { position = new Vector2(300, 0) });
         Engine.Run(1);
@@ -21,6 +29,8 @@ public class PlayerTests
         Assert.True(Vector3.Angle(player.transform.forward, Vector3.right) < 1);
         Assert.True(anim.GetBool("Run"));
         Assert.False(anim.GetBool("Run_Sword"));
+        Assert.InRange(camera.transform.position.x, 1, 2);
+        Assert.Equal(5f, camera.transform.position.y, 3);
 
         player.CN.OnPointerUp(new PointerEventData());
         Engine.Frame();
@@ -28,6 +38,12 @@ public class PlayerTests
         Engine.Run(0.5f);
         Assert.Equal(stopped, player.transform.position);
         Assert.False(anim.GetBool("Run"));
+
+        Input.Hold(KeyCode.Space);
+        Engine.Run(0.2f);
+        Assert.InRange(player.transform.position.y, 0.9f, 1.1f);
+        Engine.Run(0.5f);
+        Assert.Equal(0f, player.transform.position.y);
     }
 }
 

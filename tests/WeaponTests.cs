@@ -58,6 +58,10 @@ public class WeaponTests
         sword.fire.OnPointerUp(Touch);
         Assert.False(sword.player.PlAnimator.GetBool("Sword"));
 
+        Make.Obj("Wall", 0, 1, 10).Box(2, false);
+        Engine.Frame();
+        Assert.Equal("Wall", ((RaycastHit)Read.Field(sword.player.GetComponent<Hit_Look>(), "_hitShot")).collider.name);
+
         var shell = Make.Obj("Shell");
         Make.Obj("Timer").With<Destroyy>("Bullet", shell);
         Engine.Run(4.9f);
