@@ -7,11 +7,7 @@ public class BotTests
 {
     static GameObject Body(string name, float x, float z, string tag = "Untagged")
     {
-        var g = Make.Obj(name, x, 0, z, tag);
-        g.AddComponent<NavMeshAgent>();
-        g.AddComponent<Animator>();
-        g.AddComponent<CharacterController>();
-        return g;
+        return Make.Obj(name, x, 0, z, tag).Walker();
     }
 
     static Slider Bar(float max)
@@ -29,10 +25,7 @@ public class BotTests
         Zombe.Point = 0;
         PlayerPrefs.SetInt("Money", 100);
         Make.Obj("Robot Kyle", tag: "Player");
-        var bot = Engine.Prefab("Bot");
-        bot.AddComponent<NavMeshAgent>();
-        bot.AddComponent<Animator>();
-        bot.AddComponent<CharacterController>();
+        var bot = Engine.Prefab("Bot").Walker();
         bot.AddComponent<Spawned>();
         var version = bot.With<BotTwoVersion>("_navMesh", bot.GetComponent<NavMeshAgent>(), "_Ragdoll", Engine.Prefab("Ragdoll"));
         bot.With<DamageZombe>("version", version);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
@@ -47,6 +48,17 @@ static class Make
         for (int i = 0; i < n; i++) { a[i] = Obj("item" + i); a[i].SetActive(active); }
         return a;
     }
+
+    /// <summary>What a walking enemy carries besides its script: agent, character controller and animator.</summary>
+    public static GameObject Walker(this GameObject g)
+    {
+        g.AddComponent<NavMeshAgent>();
+        g.AddComponent<CharacterController>();
+        g.AddComponent<Animator>();
+        return g;
+    }
+
+    public static bool[] Shown(GameObject[] objects) => System.Array.ConvertAll(objects, o => o.activeSelf);
 
     public static Collider Box(this GameObject g, float size = 1, bool trigger = true)
     {

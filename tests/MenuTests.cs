@@ -6,7 +6,6 @@ using Xunit;
 
 public class MenuTests
 {
-    static bool[] Shown(GameObject[] objects) => Array.ConvertAll(objects, o => o.activeSelf);
 
     [Fact]
     public void J18_IntroTurnsCameraToThePanel_ZombieWalksItsPoints()
@@ -55,7 +54,7 @@ public class MenuTests
         Assert.False(panels[1].activeSelf);
         Engine.Run(1);
         Assert.True(camera.transform.rotation.y >= 0.6f);
-        Assert.Equal(new[] { false, true, false }, Shown(panels));
+        Assert.Equal(new[] { false, true, false }, Make.Shown(panels));
         Assert.True(back.activeSelf);
         Assert.False(shops.activeSelf);
         Assert.True(zombie.transform.position.x > 3);
@@ -85,7 +84,7 @@ public class MenuTests
         Assert.False(back.activeSelf);
         Assert.True(Set_Active_Zombie.Boleen_Anim);
         Assert.Equal(2, GoGame.Go);
-        Assert.Equal(new[] { true, false, false, false, false }, Shown(loading));
+        Assert.Equal(new[] { true, false, false, false, false }, Make.Shown(loading));
         float moved = 0;
         for (int i = 0; i < 10 && Engine.Scene != 1; i++) { Engine.Frame(); moved = Math.Max(moved, sliders[0].value); }
         Assert.True(moved > 0);
@@ -96,9 +95,9 @@ public class MenuTests
         var tabs = Make.Objs(3);
         var elements = Make.Obj("Tabs").With<Elements>("SetActiveTab", tabs);
         elements.Next_idPanel(2);
-        Assert.Equal(new[] { false, false, true }, Shown(tabs));
+        Assert.Equal(new[] { false, false, true }, Make.Shown(tabs));
         elements.OneChoiceLvl();
-        Assert.Equal(new[] { true, false, false }, Shown(tabs));
+        Assert.Equal(new[] { true, false, false }, Make.Shown(tabs));
     }
 
     [Fact]
@@ -109,16 +108,16 @@ public class MenuTests
         var open = Make.Obj("Open").With<OpenShop>("PanelShop", shopPanels);
         shopPanels[3].SetActive(true);
         open.IdScale(1);
-        Assert.Equal(new[] { false, true, false, false }, Shown(shopPanels));
+        Assert.Equal(new[] { false, true, false, false }, Make.Shown(shopPanels));
         open.OnExit();
-        Assert.Equal(new bool[4], Shown(shopPanels));
+        Assert.Equal(new bool[4], Make.Shown(shopPanels));
 
         var pages = Make.Objs(2);
         var next = Make.Obj("Next").With<NextShop>("ArrShopPanel", pages);
         next.ShopTwoPanel();
-        Assert.Equal(new[] { false, true }, Shown(pages));
+        Assert.Equal(new[] { false, true }, Make.Shown(pages));
         next.BackPanelShop();
-        Assert.Equal(new[] { true, false }, Shown(pages));
+        Assert.Equal(new[] { true, false }, Make.Shown(pages));
 
         var anims = Array.ConvertAll(Make.Objs(3), o => o.AddComponent<Animator>());
         Make.Obj("Menu").With<Buttons_Menu>("animation", anims).Shop_Game(2);
@@ -128,15 +127,15 @@ public class MenuTests
         var but = Make.Obj("But");
         var price = Make.Obj("Price").With<Id_Price>("Choice_Buttons", choices, "But", but);
         price.ID_Panel(1);
-        Assert.Equal(new[] { false, true, false }, Shown(choices));
+        Assert.Equal(new[] { false, true, false }, Make.Shown(choices));
         Assert.True(but.activeSelf);
         price.ID_Panel(2);
-        Assert.Equal(new[] { false, false, true }, Shown(choices));
+        Assert.Equal(new[] { false, false, true }, Make.Shown(choices));
         Assert.False(but.activeSelf);
 
         var all = Make.Objs(2);
         Make.Obj("Hide").With<BUttons_active>("Arra_panel", all).Method_Set_Active();
-        Assert.Equal(new bool[2], Shown(all));
+        Assert.Equal(new bool[2], Make.Shown(all));
 
         var stock = Make.Obj("Stock");
         stock.SetActive(false);
@@ -154,6 +153,6 @@ public class MenuTests
 
         var bosses = Make.Objs(2);
         Make.Obj("Shop").With<Shop>("BossPanel", bosses).ReturnMenu();
-        Assert.Equal(new bool[2], Shown(bosses));
+        Assert.Equal(new bool[2], Make.Shown(bosses));
     }
 }

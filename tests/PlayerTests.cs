@@ -73,14 +73,6 @@ public class PlayerActionTests
         Assert.Equal(1.5f, player.transform.position.y, 3);
     }
 
-    static void Hit(GameObject hitter, Vector3 at)
-    {
-        hitter.transform.position = at;
-        Engine.Frame();
-        hitter.transform.position = new Vector3(50, 0, 0);
-        Engine.Frame();
-    }
-
     [Fact]
     public void J5_HitsTakeArmourThenHp_DeathLeavesRagdoll()
     {
@@ -92,22 +84,18 @@ public class PlayerActionTests
         var damage = g.With<Damage>("controll", player);
         g.With<DamgeBronick>("controll", player, "damage", damage);
         g.With<BossDamage>("controll", player);
-        var claw = Make.Obj("Claw", 50, tag: "Damage");
-        claw.Box();
-        var boss = Make.Obj("Boss fist", 50, tag: "DamageBoss");
-        boss.Box();
         Engine.Frame();
         Zombe._player = player.transform;
 
-        Hit(claw, Vector3.zero);
+        Make.Strike(Vector3.zero, "Damage");
         Assert.Equal(0.4f, player.HpBronik, 3);
-        Hit(claw, Vector3.zero);
+        Make.Strike(Vector3.zero, "Damage");
         Assert.Equal(-0.2f, player.HpBronik, 3);
         Assert.Equal(1f, player.Hp);
-        Hit(claw, Vector3.zero);
+        Make.Strike(Vector3.zero, "Damage");
         Assert.Equal(0.1f, player.Hp, 3);
 
-        Hit(boss, Vector3.zero);
+        Make.Strike(Vector3.zero, "DamageBoss");
         Assert.Equal(-1.2f, player.HpBronik, 3);
         Assert.False(g.activeSelf);
         Assert.False(Controll.Cam);

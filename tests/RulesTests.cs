@@ -52,11 +52,7 @@ public class RulesTests
         guns.gameObject.SetActive(false);
         GameObject Enemy(float x)
         {
-            var g = Make.Obj("Enemy", x, 0, 100, "ZombeRobot");
-            g.AddComponent<NavMeshAgent>();
-            g.AddComponent<Animator>();
-            g.AddComponent<CharacterController>();
-            return g;
+            return Make.Obj("Enemy", x, 0, 100, "ZombeRobot").Walker();
         }
         var bot = Enemy(0);
         bot.With<Bot_FoLvl>("slider_Hp", Make.Ui<Slider>(), "animator_Bot", bot.GetComponent<Animator>(), "_Hp", 100f);

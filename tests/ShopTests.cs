@@ -5,7 +5,6 @@ using Xunit;
 
 public class ShopTests
 {
-    static bool[] Shown(GameObject[] objects) => Array.ConvertAll(objects, o => o.activeSelf);
     static Text[] Texts(int n) => Array.ConvertAll(new int[n], _ => Make.Ui<Text>());
 
     [Fact]
@@ -28,14 +27,14 @@ public class ShopTests
         shop.Buy_Weapon(5);
         Assert.Equal(0.3132012f, items[5].transform.localScale.x);
         Assert.Equal(0.25834f, items[4].transform.localScale.x);
-        Assert.Equal(new[] { true, false }, Shown(buttons));
+        Assert.Equal(new[] { true, false }, Make.Shown(buttons));
         shop.Buy();
         Assert.Equal(200, PlayerPrefs.GetInt("Money"));
         Assert.Equal(5, PlayerPrefs.GetInt("Two_Sword5"));
         Assert.Equal("", prices[5].text);
         Assert.Equal("price", prices[6].text);
         Engine.Frame();
-        Assert.Equal(new[] { false, true }, Shown(buttons));
+        Assert.Equal(new[] { false, true }, Make.Shown(buttons));
         shop.Clothe();
         Assert.Equal(1, TrueWeapon.Id);
         Assert.Equal("Clothed", putOn.text);
@@ -94,17 +93,17 @@ public class ShopTests
         Array.ForEach(gunButtons, b => b.SetActive(false));
         bag.gameObject.SetActive(true);
         Engine.Frame();
-        Assert.Equal(new[] { true, true, false, false }, Shown(gunButtons));
-        Assert.Equal(new[] { false, true, false, false }, Shown(owned));
+        Assert.Equal(new[] { true, true, false, false }, Make.Shown(gunButtons));
+        Assert.Equal(new[] { false, true, false, false }, Make.Shown(owned));
 
         var models = Make.Objs(4);
         new Indnew().Two();
         Make.Obj("Show").With<ShopNew>("Wp", models).Weapon();
-        Assert.Equal(new[] { false, true, false, false }, Shown(models));
+        Assert.Equal(new[] { false, true, false, false }, Make.Shown(models));
         Make.Obj("Sword show").With<ShopSword>("Weapon", models).Topor();
-        Assert.Equal(new[] { false, false, true, false }, Shown(models));
+        Assert.Equal(new[] { false, false, true, false }, Make.Shown(models));
         Make.Obj("Equip").With<IdWeapon>("_drop", models).WaitSword();
-        Assert.Equal(new[] { false, false, false, true }, Shown(models));
+        Assert.Equal(new[] { false, false, false, true }, Make.Shown(models));
         Assert.Equal(3, TrueWeapon.Id);
     }
 

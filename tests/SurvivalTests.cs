@@ -9,10 +9,8 @@ public class SurvivalTests
 {
     static GameObject Zombie(Type zombe, Type damage, string link, int hp)
     {
-        var prefab = Engine.Prefab("Zombie");
-        prefab.AddComponent<NavMeshAgent>();
-        prefab.AddComponent<CharacterController>();
-        var anim = prefab.AddComponent<Animator>();
+        var prefab = Engine.Prefab("Zombie").Walker();
+        var anim = prefab.GetComponent<Animator>();
         var z = prefab.With(zombe, "_animZombe", anim, "Ragdoll", Engine.Prefab("Ragdoll"), "Hp", hp);
         prefab.With(damage, link, z);
         return UnityEngine.Object.Instantiate(prefab, new Vector3(0, 0, 10), Quaternion.identity);
