@@ -26,9 +26,6 @@ public class AI : MonoBehaviour
         // later frame throws.
         Player = GameObject.Find(Name).transform;
         meshAgent = GetComponent<NavMeshAgent>();
-        // The destination is set only here, so the agent keeps walking to where the target stood
-        // at start.
-        meshAgent.SetDestination(Player.position);
     }
     private void Update()
     {
@@ -42,6 +39,7 @@ public class AI : MonoBehaviour
         // rotation as it is.
         transform.LookAt(Vector3.Lerp(transform.position, Player.position, Time.deltaTime * SpeedRotate));
         dist = Vector3.Distance(Player.position, transform.position);
+        meshAgent.SetDestination(Player.position);
         // Inside the radius the agent halts; outside it always moves at 3.
         if (radis >= dist)
         {

@@ -113,8 +113,8 @@ public class BossFoLvl : MonoBehaviour
     /// </summary>
     public void Life_Boss()
     {
-        // This runs on every frame while hp stays at 0 or below, so the artefact roll and the
-        // choice menu repeat each frame.
+        // At hp 0 or below the boss dies and this script turns itself off, so the artefact roll
+        // happens once.
         if(_hp <= 0f)
         {
             Random_Artefact();
@@ -123,6 +123,7 @@ public class BossFoLvl : MonoBehaviour
             _agent_Bos.enabled = false;//Отключение всей работы бота
             Choice.SetActive(true);//Появление меню выбора
 
+            enabled = false;
         }
     }
 

@@ -75,9 +75,7 @@ public class ClicButton : MonoBehaviour
 
         while(!async.isDone)// В цикле
         {
-            // Multiplying by deltaTime keeps the value near zero, for example progress 0.9 clamps
-            // to 1 and times 0.016 gives 0.016, so the bar barely moves.
-            float progress = Mathf.Clamp01(async.progress / 0.2f) * Time.deltaTime;// Искусственная плавность
+            float progress = Mathf.Clamp01(async.progress / 0.2f);// Искусственная плавность
             switch (id)// Переключатели для определённого слайдера  -- В принципе
             {
                 case 1:

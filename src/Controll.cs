@@ -49,7 +49,7 @@ public class Controll : MonoBehaviour
     {
         _plAnimatorl = GetComponent<Animator>();
         _plControll = GetComponent<CharacterController>();
-        PlayerPrefs.GetInt("Money");
+        _money = PlayerPrefs.GetInt("Money");
         Zombe.Point = 0;
         // Time.timeScale is global and survives scene loads, so a scene entered while paused would
         // otherwise start frozen.

@@ -32,8 +32,7 @@ public class LookAt_newTrigger : MonoBehaviour
         if(other.tag=="Zomb")
         {
             Start_Aim = true;
-            // On the first frame _zomb may still be null, since it is filled in LateUpdate.
-            controll.player.transform.LookAt(_zomb);
+            controll.player.transform.LookAt(other.transform);
         }
     }
     private void OnTriggerExit(Collider other)

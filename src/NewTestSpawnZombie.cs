@@ -28,8 +28,7 @@ public class NewTestSpawnZombie : MonoBehaviour
     {
         if (_stop)
         {
-            // The upper bound is exclusive, so the last spawn point in _object is never used.
-            int a = Random.Range(0, _object.Length - 1);
+            int a = Random.Range(0, _object.Length);
             Instantiate(_bot, _object[a].transform.position, Quaternion.identity);
             _pointSpawn++;
             // Once five have spawned, spawning stops until something outside lowers the count to

@@ -28,8 +28,7 @@ public class NewTestSpawnZombie3 : MonoBehaviour
     {
         if (_stop)
         {
-            // The upper bound is exclusive, so the last spawn point in _object is never used.
-            int a = Random.Range(0, _object.Length - 1);
+            int a = Random.Range(0, _object.Length);
             Instantiate(_bot, _object[a].transform.position, Quaternion.identity);
             _pointSpawn1++;
             if (_pointSpawn1 >= 3)
@@ -38,11 +37,9 @@ public class NewTestSpawnZombie3 : MonoBehaviour
             }
         }
 
-        // Because the threshold is three, this condition is already true right after the stop at
-        // three.
-        if (!_stop && _pointSpawn1 <= 3)
+        // Spawning restarts when outside code brings the counter back below three.
+        if (!_stop && _pointSpawn1 < 3)
         {
-            // Spawning therefore switches straight back on at a count of exactly three.
             _stop = true;
         }
     }

@@ -21,9 +21,7 @@ public class NewTestSpawnZombiee : MonoBehaviour
     {
         if (_stop)
         {
-            // Random.Range with ints excludes the upper bound, so the index runs from 0 to
-            // Length-2.
-            int RandompWpEffect = Random.Range(0, _object.Length - 1);
+            int RandompWpEffect = Random.Range(0, _object.Length);
             Instantiate(_bot, _object[RandompWpEffect].transform.position, Quaternion.identity);
             _pointSpawn++;
             if (_pointSpawn >= 3)

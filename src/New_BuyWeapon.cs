@@ -36,7 +36,10 @@ public class New_BuyWeapon : MonoBehaviour
     }
     public void Buy_Weapon(int id_weapon)
     {
-        put_on.text = "Put on".ToString();
+        if (id_weapon != _global_ID)
+        {
+            put_on.text = "Put on".ToString();
+        }
         _global_ID = id_weapon;
         // The loop repeats the same work once per element; each array needs at least eight
         // entries.

@@ -24,16 +24,14 @@ public class Rewine_Time : MonoBehaviour
     }
 
     /// <summary>
-    /// Recording adds two entries per frame, position then rotation angles. While the key is held,
-    /// one entry per frame is popped and written to both position and rot, so undoing one recorded
-    /// frame takes two held frames.
+    /// Recording adds the position each frame. While the key is held, one entry per frame is
+    /// popped and written to the position, so the object walks back through its recorded frames.
     /// </summary>
     public void Rewine()
     {
         if (Riwene_object_Time)
         {
             List_pos.Add(Objct.position);
-            List_pos.Add(rot.eulerAngles);
         }
 
         if (Input.GetKey(key_cobe))
@@ -44,7 +42,6 @@ public class Rewine_Time : MonoBehaviour
                 int p = List_pos.Count - 1;
 
                 Objct.position = List_pos[p];
-                rot.eulerAngles = List_pos[p];
 
                 List_pos.RemoveAt(p);
             }

@@ -28,8 +28,7 @@ public class SpawnBotTwo : MonoBehaviour
     {
         if (!StopSpawn)//условия трикера
         {
-            // The upper bound is exclusive, so the last entry in _transf is never used.
-            int a = Random.Range(0, _transf.Length - 1);
+            int a = Random.Range(0, _transf.Length);
             Instantiate(SpawnObject, _transf[a].transform.position, Quaternion.identity);//спавн объекта
                                                                                          // поворотом на 0 градусов
             PointBot++;//пересчет объектов

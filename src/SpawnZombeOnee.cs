@@ -17,8 +17,8 @@ public class SpawnZombeOnee : MonoBehaviour
                                                                        //который кидаем в Zombe
             Point++;//считаем кол-во зомби
         }
-        // Once one zombie is counted, spawning stops.
-        if (Point == 1)//условие на if
+        // Once a zombie is counted, spawning stops.
+        if (Point >= 1)//условие на if
         {
             Stop = false;//меняем перменную на false
         }

@@ -29,8 +29,7 @@ public class Spawn_BotThis_Work : MonoBehaviour
         if (Go_Sp )
         {
             Sp_bot++;
-            // The upper bound is exclusive, so the last spawn point is never chosen.
-            int a = Random.Range(0, _Object3D.Length - 1);
+            int a = Random.Range(0, _Object3D.Length);
             Instantiate(_Bot, _Object3D[a].position,Quaternion.identity);
         }
     }

@@ -5,7 +5,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 
 /// <summary>
-/// Same logic as Zombe3, including decrementing the NewTestSpawnZombie3 counter.
+/// Same logic as Zombe3, but it decrements the NewTestSpawnZombie4 counter on death.
 /// </summary>
 public class Zombe4 : MonoBehaviour
 {
@@ -109,8 +109,7 @@ public class Zombe4 : MonoBehaviour
             Random_Artefact();
             Instantiate(Ragdoll, transform.position, transform.rotation);
             Zombe.Point++;
-            // Shares this counter with Zombe3.
-            NewTestSpawnZombie3._pointSpawn1--;
+            NewTestSpawnZombie4._pointSpawn1--;
             // Destroy is deferred to frame end, so the money update below still runs.
             Destroy(gameObject);
 

@@ -21,7 +21,8 @@ public class BotTests
     public void J13_BotWavesChaseDieAndOpenTheChoice()
     {
         Engine.Reset();
-        Spawned.Count = 0;
+        UnityEngine.Random.InitState(1);
+        Spawned.At.Clear();
         Zombe.Point = 0;
         PlayerPrefs.SetInt("Money", 100);
         Make.Obj("Robot Kyle", tag: "Player");
@@ -30,13 +31,14 @@ public class BotTests
         var version = bot.With<BotTwoVersion>("_navMesh", bot.GetComponent<NavMeshAgent>(), "_Ragdoll", Engine.Prefab("Ragdoll"));
         bot.With<DamageZombe>("version", version);
         var choice = Make.Objs(3, false);
-        var spawner = Make.Obj("Spawner").With<SpawnBotTwo>("SpawnObject", bot, "choice", choice,
-            "_transf", new[] { Make.Obj("A", 0, 0, 8), Make.Obj("B", 3, 0, 8), Make.Obj("C") });
+        var points = new[] { Make.Obj("A", 0, 0, 8), Make.Obj("B", 3, 0, 8), Make.Obj("C", -3, 0, 8) };
+        var spawner = Make.Obj("Spawner").With<SpawnBotTwo>("SpawnObject", bot, "choice", choice, "_transf", points);
         var levels = Make.Obj("Choice").With<ChoiceLvl>("botTwo", spawner);
 
         Engine.Run(0.5f);
         Assert.Equal(10, Spawned.Count);
         Assert.Equal(10, SpawnBotTwo.PointBot);
+        Assert.All(points, p => Assert.Contains(p.transform.position, Spawned.At));
         Engine.Run(3);
         var first = GameObject.Find("Bot(Clone)");
         Assert.InRange(first.transform.position.magnitude, 1.3f, 1.4f);
@@ -77,7 +79,8 @@ public class BotTests
     public void J14_DoorBotsDieByTheirTables_TwoKillsOpenTheDoorAndSpawnTwo()
     {
         Engine.Reset();
-        Spawned.Count = 0;
+        UnityEngine.Random.InitState(21);
+        Spawned.At.Clear();
         Work_Point_Bot.Point_Kill = 0;
         TrueWeapon.Id = 1;
         Make.Obj("Robot Kyle", tag: "Player");
@@ -89,7 +92,8 @@ public class BotTests
         weak.With<Bot_FoLvl1>("slider_Hp", weakBar, "animator_Bot", weak.GetComponent<Animator>(), "_Hp", 1f, "Ragdoll", Engine.Prefab("Ragdoll"));
         var more = Engine.Prefab("More");
         more.AddComponent<Spawned>();
-        var work = Make.Obj("Work").With<Spawn_BotThis_Work>("_Bot", more, "_Object3D", new[] { Make.Obj("P").transform, Make.Obj("Q").transform });
+        var spots = new[] { Make.Obj("P", 30).transform, Make.Obj("Q", 40).transform };
+        var work = Make.Obj("Work").With<Spawn_BotThis_Work>("_Bot", more, "_Object3D", spots);
         var platform = Make.Obj("Platform");
         platform.SetActive(false);
         var door = Make.Obj("Door", 72.5f).With<Up_Door>("_speed", 2f, "Platform_time", platform, "_Work", work);
@@ -120,12 +124,14 @@ public class BotTests
         Assert.Equal(0, Work_Point_Bot.Point_Kill);
         Assert.False(platform.activeSelf);
         Assert.Equal(2, Spawned.Count);
+        Assert.All(spots, p => Assert.Contains(p.position, Spawned.At));
     }
 
     [Fact]
     public void J15_BossFoLvlChasesAttacksAndDies()
     {
         Engine.Reset();
+        UnityEngine.Random.InitState(1);
         TrueWeapon.Id = 6;
         var player = Make.Obj("Robot Kyle", tag: "Player");
         var boss = Body("Boss", 0, 6);
@@ -155,6 +161,7 @@ public class BotTests
         Vector3 at = boss.transform.position;
         Engine.Run(0.5f);
         Assert.Equal(at, boss.transform.position);
+        Assert.Equal(new[] { 22, 0, 0, 0 }, System.Array.ConvertAll(new[] { "One_Mehanic", "Two_Mehanic", "Three_Mehanic", "four_Mehanic" }, PlayerPrefs.GetInt));
     }
 
     [Fact]
@@ -199,7 +206,7 @@ public class BotTests
         Engine.Reset();
         Odet.Id = 3;
         GoGame.Go = 1;
-        Spawned.Count = 0;
+        Spawned.At.Clear();
         var player = Make.Obj("Robot Kyle", tag: "Player");
         var damage = player.AddComponent<Damage>();
         var camera = Make.Obj("Main Camera", 0, 5, -10, "MainCamera");
@@ -238,7 +245,7 @@ public class BotTests
         Assert.True(anim.GetBool("Kill") && panel.activeSelf);
 
         Engine.Reset();
-        Spawned.Count = 0;
+        Spawned.At.Clear();
         var aim = Make.Obj("Aim");
         aim.transform.rotation = Quaternion.Euler(0, 90, 0);
         var look = Make.Obj("PointShot").With<HitLook_BotRobot>("Point_LookWeapon", aim.transform, "LengthHit", 50f);

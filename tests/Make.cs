@@ -80,11 +80,12 @@ static class Make
     }
 }
 
-/// <summary>Counts the instances that started: put on a prefab to count what was spawned.</summary>
+/// <summary>Records where each instance started: put on a prefab to count what was spawned and where.</summary>
 class Spawned : MonoBehaviour
 {
-    public static int Count;
-    void Start() => Count++;
+    public static readonly System.Collections.Generic.List<Vector3> At = new System.Collections.Generic.List<Vector3>();
+    public static int Count => At.Count;
+    void Start() => At.Add(transform.position);
 }
 
 static class Read

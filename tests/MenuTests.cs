@@ -86,8 +86,8 @@ public class MenuTests
         Assert.Equal(2, GoGame.Go);
         Assert.Equal(new[] { true, false, false, false, false }, Make.Shown(loading));
         float moved = 0;
-        for (int i = 0; i < 10 && Engine.Scene != 1; i++) { Engine.Frame(); moved = Math.Max(moved, sliders[0].value); }
-        Assert.True(moved > 0);
+        for (int i = 0; i < 10 && Engine.Scene != 1; i++) { moved = Math.Max(moved, sliders[0].value); Engine.Frame(); }
+        Assert.True(moved > 0.5f);
         Assert.Equal(1, Engine.Scene);
         Assert.Null(GameObject.Find("Levels"));
 

@@ -137,7 +137,7 @@ public class PlayerActionTests
         Engine.Reset();
         var player = Make.Player();
         player.player = player.gameObject;
-        var zomb = Make.Obj("Zomb", 0, 0, 5, "Zomb");
+        var zomb = Make.Obj("Zomb", 5, 0, 0, "Zomb");
         Make.Obj("Aim").With<Look_Aim>("_radius", 3f);
         Engine.Frame();
         Assert.True(Vector3.Angle(player.transform.forward, Vector3.forward) < 1);
@@ -152,8 +152,9 @@ public class PlayerActionTests
         var area = Make.Obj("Aim area", 10);
         area.Box(4);
         var aim = area.With<LookAt_newTrigger>("controll", player);
+        Make.Obj("Zomb", 0, 0, 30, "Zomb");
         zomb = Make.Obj("Zomb", 50, 0, 0, "Zomb");
-        zomb.Box(1, false);
+        zomb.AddComponent<CharacterController>();
         Engine.Frame();
         zomb.transform.position = new Vector3(10, 0, 0);
         Engine.Run(0.1f);

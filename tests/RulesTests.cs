@@ -155,7 +155,7 @@ public class RulesTests
         Engine.Reset();
         Odet.Id = 7;
         GoGame.Go = 2;
-        Spawned.Count = 0;
+        Spawned.At.Clear();
         var player = Make.Player();
         var guns = Make.Objs(4);
         player.ActivGameobj = guns;

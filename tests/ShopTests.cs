@@ -37,9 +37,11 @@ public class ShopTests
         Assert.Equal(new[] { false, true }, Make.Shown(buttons));
         shop.Clothe();
         Assert.Equal(1, TrueWeapon.Id);
+        Engine.Frame();
         Assert.Equal("Clothed", putOn.text);
 
         shop.Buy_Weapon(3);
+        Assert.Equal("Put on", putOn.text);
         Assert.Equal(1.2f, items[3].transform.localScale.x);
         Assert.Equal(1f, items[0].transform.localScale.x);
         shop.Buy();

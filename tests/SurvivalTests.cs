@@ -36,7 +36,7 @@ public class SurvivalTests
             (typeof(Zombe1), typeof(DamegeZombe1), "zomb1", 1.3f, () => NewTestSpawnZombie1._pointSpawn1, n => NewTestSpawnZombie1._pointSpawn1 = n),
             (typeof(Zombe2), typeof(DamegeZombe2), "zombe2", 1.3f, () => NewTestSpawnZombie2._pointSpawn1, n => NewTestSpawnZombie2._pointSpawn1 = n),
             (typeof(Zombe3), typeof(DamegeZombe3), "zombe3", 1.3f, () => NewTestSpawnZombie3._pointSpawn1, n => NewTestSpawnZombie3._pointSpawn1 = n),
-            (typeof(Zombe4), typeof(DamegeZombe4), "zombe4", 1.3f, () => NewTestSpawnZombie3._pointSpawn1, n => NewTestSpawnZombie3._pointSpawn1 = n),
+            (typeof(Zombe4), typeof(DamegeZombe4), "zombe4", 1.3f, () => NewTestSpawnZombie4._pointSpawn1, n => NewTestSpawnZombie4._pointSpawn1 = n),
         };
         foreach (var v in variants)
         {
@@ -84,19 +84,20 @@ public class SurvivalTests
     [Fact]
     public void J10_SpawnersHoldAtTheirLimitAndResume()
     {
+        UnityEngine.Random.InitState(19);
         var spawners = new (Type type, Func<int> count, Action<int> set, int full, int resume)[]
         {
             (typeof(NewTestSpawnZombie), () => NewTestSpawnZombie._pointSpawn, n => NewTestSpawnZombie._pointSpawn = n, 5, 4),
             (typeof(NewTestSpawnZombie1), () => NewTestSpawnZombie1._pointSpawn1, n => NewTestSpawnZombie1._pointSpawn1 = n, 3, 1),
             (typeof(NewTestSpawnZombie2), () => NewTestSpawnZombie2._pointSpawn1, n => NewTestSpawnZombie2._pointSpawn1 = n, 3, 1),
             (typeof(NewTestSpawnZombiee), () => NewTestSpawnZombiee._pointSpawn, n => NewTestSpawnZombiee._pointSpawn = n, 3, 1),
-            (typeof(NewTestSpawnZombie3), () => NewTestSpawnZombie3._pointSpawn1, n => NewTestSpawnZombie3._pointSpawn1 = n, 4, 3),
-            (typeof(NewTestSpawnZombie4), () => NewTestSpawnZombie4._pointSpawn1, n => NewTestSpawnZombie4._pointSpawn1 = n, 4, 3),
+            (typeof(NewTestSpawnZombie3), () => NewTestSpawnZombie3._pointSpawn1, n => NewTestSpawnZombie3._pointSpawn1 = n, 3, 2),
+            (typeof(NewTestSpawnZombie4), () => NewTestSpawnZombie4._pointSpawn1, n => NewTestSpawnZombie4._pointSpawn1 = n, 3, 2),
         };
         foreach (var s in spawners)
         {
             Engine.Reset();
-            Spawned.Count = 0;
+            Spawned.At.Clear();
             var bot = Engine.Prefab("Bot");
             bot.AddComponent<Spawned>();
             var points = new[] { Make.Obj("A", 1), Make.Obj("B", 2), Make.Obj("C", 3) };
@@ -112,18 +113,40 @@ public class SurvivalTests
             Engine.Run(0.5f);
             Assert.Equal(s.full, s.count());
             Assert.Equal(2 * s.full - s.resume, Spawned.Count);
+            Assert.All(points, p => Assert.Contains(p.transform.position, Spawned.At));
         }
 
+        // Zombe4's kills lower spawner 4's count, and the spawner refills.
         Engine.Reset();
-        Spawned.Count = 0;
+        Spawned.At.Clear();
+        Controll.Cam = true;
+        Zombe.Point = 0;
+        Make.Obj("Robot Kyle", 0, 0, -20, "Player");
+        var walker = Engine.Prefab("Zombie").Walker();
+        walker.AddComponent<Spawned>();
+        var zombe4 = walker.With<Zombe4>("_animZombe", walker.GetComponent<Animator>(), "Ragdoll", Engine.Prefab("Ragdoll"));
+        walker.With<DamegeZombe4>("zombe4", zombe4);
+        Make.Obj("Spawner 4").With<NewTestSpawnZombie4>("_bot", walker, "_object", new[] { Make.Obj("D") });
+        Engine.Run(0.1f);
+        Make.Strike(Vector3.zero, "DamageZombe");
+        Assert.Equal(3, Zombe.Point);
+        Engine.Run(0.1f);
+        Assert.Equal(3, NewTestSpawnZombie4._pointSpawn1);
+        Assert.Equal(6, Spawned.Count);
+
         SpawnZombeOnee.Point = 0;
-        var one = Engine.Prefab("Zombie");
-        one.AddComponent<Spawned>();
-        Make.Obj("Spawner one").With<SpawnZombeOnee>("Zombe", one);
-        Engine.Run(3.9f);
-        Assert.Equal(0, Spawned.Count);
-        Engine.Run(2);
-        Assert.Equal(1, Spawned.Count);
+        for (int visit = 1; visit <= 2; visit++)
+        {
+            Engine.Reset();
+            Spawned.At.Clear();
+            var one = Engine.Prefab("Zombie");
+            one.AddComponent<Spawned>();
+            Make.Obj("Spawner one").With<SpawnZombeOnee>("Zombe", one);
+            Engine.Run(3.9f);
+            Assert.Equal(0, Spawned.Count);
+            Engine.Run(2);
+            Assert.Equal(1, Spawned.Count);
+        }
         SpawnZombeOnee.Point = 0;
         Engine.Run(0.5f);
         Assert.Equal(2, Spawned.Count);
@@ -188,10 +211,12 @@ public class SurvivalTests
         Engine.Reset();
         PlayerPrefs.SetInt("Money", 420);
         Controll._money = 5;
+        Make.Player();
         var balance = Make.Obj("Balance").With<Balance>("text", Make.Ui<Text>());
         Engine.Frame();
-        Assert.Equal("5", balance.text.text);
+        Assert.Equal("420", balance.text.text);
 
+        PlayerPrefs.SetInt("Money", 430);
         var label = Make.Ui<Text>();
         Make.Obj("Label").With<TxtMany>("Many_text", label);
         Make.Obj("Log").AddComponent<mooney>();
@@ -200,8 +225,8 @@ public class SurvivalTests
         Console.SetOut(log);
         try { Engine.Run(2 * Engine.FrameTime); }
         finally { Console.SetOut(stdout); }
-        Assert.Equal("420", label.text);
-        Assert.Equal("420", balance.text.text);
-        Assert.Contains("420", log.ToString());
+        Assert.Equal("430", label.text);
+        Assert.Equal("430", balance.text.text);
+        Assert.Contains("430", log.ToString());
     }
 }

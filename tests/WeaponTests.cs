@@ -12,7 +12,7 @@ public class WeaponTests
         PlayerPrefs.SetInt("Mus", 1);
         Odet.Id = odet;
         GoGame.Go = go;
-        Spawned.Count = 0;
+        Spawned.At.Clear();
         var player = Make.Player();
         player.transform.rotation = Quaternion.Euler(0, 90, 0);
         var bullet = Engine.Prefab("Bullet");

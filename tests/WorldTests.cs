@@ -48,16 +48,20 @@ public class WorldTests
         Engine.Reset();
         var thing = Make.Obj("Thing");
         Make.Obj("Rewind").With<Rewine_Time>("Objct", thing.transform, "key_cobe", KeyCode.Space);
+        var recorded = new System.Collections.Generic.List<Vector3>();
         for (int z = 1; z <= 10; z++)
         {
             thing.transform.position = new Vector3(0, 0, z);
+            recorded.Add(thing.transform.position);
             Engine.Frame();
         }
         Input.Hold(KeyCode.Space);
-        Engine.Run(10 * Engine.FrameTime);
-        Assert.Equal(7f, thing.transform.position.z);
-        Engine.Run(2 * Engine.FrameTime);
-        Assert.Equal(6f, thing.transform.position.z);
+        for (int i = 0; i < 12; i++)
+        {
+            Engine.Frame();
+            Assert.Contains(thing.transform.position, recorded);
+        }
+        Assert.Equal(1f, thing.transform.position.z);
 
         Input.Release(KeyCode.Space);
         thing.transform.position = new Vector3(0, 0, 20);
@@ -157,7 +161,7 @@ public class WorldTests
         var camera = Make.Obj("Cam", 0, 0, -10, "MainCamera");
         var spinner = Make.Obj("Spinner").With<RotateObj>("y", 90f);
         var sign = Make.Obj("Sign", 10).AddComponent<LookAt>();
-        Make.Obj("Robot Kyle", 0, 0, 10);
+        var target = Make.Obj("Robot Kyle", 0, 0, 10);
         var walker = Make.Obj("Walker");
         walker.AddComponent<NavMeshAgent>();
         walker.With<AI>("Name", "Robot Kyle", "radis", 2f);
@@ -172,5 +176,8 @@ public class WorldTests
         Engine.Run(3);
         Assert.InRange(walker.transform.position.z, 7.95f, 8.05f);
         Assert.Equal(0f, walker.GetComponent<NavMeshAgent>().speed);
+        target.transform.position = new Vector3(10, 0, 10);
+        Engine.Run(4);
+        Assert.InRange(Vector3.Distance(walker.transform.position, target.transform.position), 1.95f, 2.05f);
     }
 }
