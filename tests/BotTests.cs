@@ -118,7 +118,14 @@ public class BotTests
         Assert.Equal(1, Bot_FoLvl.Point_Kl);
 
         float top = 0;
-        for (int i = 0; i < 120; i++) { Engine.Frame(); top = System.Math.Max(top, door.transform.position.x); }
+        bool shown = false;
+        for (int i = 0; i < 120; i++)
+        {
+            Engine.Frame();
+            top = System.Math.Max(top, door.transform.position.x);
+            shown |= platform.activeSelf && door.transform.position.x > 72.5f;
+        }
+        Assert.True(shown);
         Assert.InRange(top, 73.95f, 74.05f);
         Assert.InRange(door.transform.position.x, 72.15f, 72.22f);
         Assert.Equal(0, Work_Point_Bot.Point_Kill);
@@ -169,15 +176,15 @@ public class BotTests
     {
         Engine.Reset();
         TrueWeapon.Id = 3;
-        var player = Make.Obj("Robot Kyle", tag: "Player");
-        var guns = Make.Obj("Gun state").AddComponent<Controll>();
-        guns.gameObject.SetActive(false);
-        guns.Id_WeaponDmg = 2;
-        var bossDamage = Make.Obj("Boss damage").AddComponent<BossDamage>();
+        Odet.Id = 2;
+        GoGame.Go = 2;
+        var controll = Make.Player();
+        var player = controll.gameObject;
+        var bossDamage = player.With<BossDamage>("controll", controll);
         var boss = Body("Boss", 0, 6);
         var bar = Bar(5);
         var logic = boss.With<Logic_BotBoss>("Player", player.transform, "slider", bar, "boss", bossDamage,
-            "Ragdoll", Engine.Prefab("Ragdoll"), "controll", guns);
+            "Ragdoll", Engine.Prefab("Ragdoll"), "controll", controll);
         var anim = boss.GetComponent<Animator>();
 
         Engine.Run(2.5f);
@@ -231,10 +238,12 @@ public class BotTests
         float stop = robot.transform.position.z;
         Assert.InRange(stop, 3.4f, 3.5f);
         Assert.True(anim.GetBool("Attack"));
-        int fired = Spawned.Count;
-        Engine.Run(5.1f);
+        Assert.Equal(1, Spawned.Count);
+        Engine.Run(1.9f);
+        Assert.Equal(1, Spawned.Count);
+        Engine.Run(0.4f);
+        Assert.Equal(2, Spawned.Count);
         Assert.Equal(stop, robot.transform.position.z);
-        Assert.Equal(fired + 2, Spawned.Count);
         Assert.True(GameObject.Find("Shell(Clone)").GetComponent<Rigidbody>().velocity.z < -99);
         Assert.True(Vector3.Angle(bar.transform.forward, camera.transform.position - bar.transform.position) < 1);
 

@@ -17,10 +17,16 @@ public class PlayerTests
         var anim = player.GetComponent<Animator>();
         var camera = Make.Obj("Main Camera", 0, 5, -5).With<Camera3d>("Target", player.transform);
         Engine.Frame();
+        player.Hp = 0.6f;
+        player.HpBronik = 0.3f;
+        player.HpBonus = 2;
+        Zombe.Point = 7;
+        Engine.Frame();
         Assert.Equal("75", player.TextMoney.text);
-        Assert.Equal("0", player.PointText.text);
-        Assert.Equal("0", player.UITextHpBonus.text);
-        Assert.Equal(1f, player.HpPerson.fillAmount);
+        Assert.Equal("7", player.PointText.text);
+        Assert.Equal("2", player.UITextHpBonus.text);
+        Assert.Equal(0.6f, player.HpPerson.fillAmount);
+        Assert.Equal(0.3f, player.HpBronikUI.fillAmount);
 
         player.CN.OnPointerDown(new PointerEventData { position = new Vector2(300, 0) });
         Engine.Run(1);
@@ -38,6 +44,15 @@ public class PlayerTests
         Engine.Run(0.5f);
         Assert.Equal(stopped, player.transform.position);
         Assert.False(anim.GetBool("Run"));
+
+        GoGame.Go = 1;
+        player.CN.OnPointerDown(new PointerEventData { position = new Vector2(0, 50) });
+        Engine.Run(1);
+        Assert.InRange(player.transform.position.z - stopped.z, 0.95f, 1.05f);
+        Assert.True(anim.GetBool("Run_Sword") && !anim.GetBool("Run"));
+        player.CN.OnPointerUp(new PointerEventData());
+        Engine.Frame();
+        Assert.False(anim.GetBool("Run_Sword"));
 
         Input.Hold(KeyCode.Space);
         Engine.Run(0.2f);
@@ -64,10 +79,15 @@ public class PlayerActionTests
         Engine.Frame();
         var anim = player.PlAnimator;
 
-        attack.OnPointerDown(Touch); jump.OnPointerDown(Touch); roll.OnPointerDown(Touch);
-        Assert.True(anim.GetBool("Attack") && anim.GetBool("Jump") && anim.GetBool("Rollover"));
-        attack.OnPointerUp(Touch); jump.OnPointerUp(Touch); roll.OnPointerUp(Touch);
-        Assert.False(anim.GetBool("Attack") || anim.GetBool("Jump") || anim.GetBool("Rollover"));
+        var flags = new[] { "Attack", "Jump", "Rollover" };
+        var presses = new MonoBehaviour[] { attack, jump, roll };
+        for (int i = 0; i < presses.Length; i++)
+        {
+            ((IPointerDownHandler)presses[i]).OnPointerDown(Touch);
+            Assert.Equal(System.Array.ConvertAll(flags, f => f == flags[i]), System.Array.ConvertAll(flags, anim.GetBool));
+            ((IPointerUpHandler)presses[i]).OnPointerUp(Touch);
+            Assert.DoesNotContain(flags, anim.GetBool);
+        }
 
         player.Jump();
         Assert.Equal(1.5f, player.transform.position.y, 3);
@@ -171,6 +191,7 @@ public class PlayerActionTests
         Engine.Reset();
         var player = Make.Player();
         var panel = Make.Obj("Pause panel");
+        panel.SetActive(false);
         var pause = Make.Obj("Pause").With<Pause>("controll", player, "PanelPause", panel);
         player.CN.OnPointerDown(new PointerEventData { position = new Vector2(0, 100) });
         Engine.Run(0.5f);
@@ -186,17 +207,21 @@ public class PlayerActionTests
         Assert.False(panel.activeSelf);
         Assert.True(player.transform.position.z > at.z + 0.5f);
 
-        pause.PauseGG();
-        foreach (System.Action leave in new System.Action[] { pause.ExitGameMenu,
-            new Exit_TO_menu().Menu, new OverGG().OverGame })
+        var exits = new (System.Func<GameObject, System.Action> leave, bool resumes)[] {
+            (g => g.With<Pause>("controll", g.GetComponent<Controll>(), "PanelPause", Make.Obj("Panel")).ExitGameMenu, true),
+            (g => g.AddComponent<Exit_TO_menu>().Menu, false), (g => g.AddComponent<OverGG>().OverGame, false) };
+        foreach (var (exit, resumes) in exits)
         {
+            SceneManager.LoadScene(3);
+            Engine.Frame();
+            var leave = exit(Make.Player().gameObject);
+            Engine.Frame();
+            Time.timeScale = 0;
             leave();
             Engine.Frame();
             Assert.Equal(0, Engine.Scene);
             Assert.Null(GameObject.Find("Robot Kyle"));
-            Assert.Equal(1f, Time.timeScale);
-            SceneManager.LoadScene(3);
-            Engine.Frame();
+            if (resumes) Assert.Equal(1f, Time.timeScale);
         }
     }
 }

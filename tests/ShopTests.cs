@@ -98,6 +98,21 @@ public class ShopTests
         Assert.Equal(new[] { true, true, false, false }, Make.Shown(gunButtons));
         Assert.Equal(new[] { false, true, false, false }, Make.Shown(owned));
 
+        PlayerPrefs.SetInt("Money", 20000);
+        var guns = Make.Obj("Guns 2").With<Buy>("FunctionPanel", panels, "BuyButton", gunButtons);
+        var blades = Make.Obj("Swords 2").With<BuySword>("errorShop", error);
+        Engine.Frame();
+        guns.Buy_Weapon_GunHk_33();
+        guns.Muchine_Gun();
+        blades.ShopFireSword();
+        blades.ShopTopor();
+        blades.ShopWaitSword();
+        Assert.Equal(6500, PlayerPrefs.GetInt("Money"));
+        Array.ForEach(gunButtons, b => b.SetActive(false));
+        Engine.Frame();
+        Assert.DoesNotContain(gunButtons, b => !b.activeSelf);
+        Assert.DoesNotContain(owned, w => !w.activeSelf);
+
         var models = Make.Objs(4);
         new Indnew().Two();
         Make.Obj("Show").With<ShopNew>("Wp", models).Weapon();
@@ -139,11 +154,12 @@ public class ShopTests
         Assert.Equal(500, PlayerPrefs.GetInt("Two_Mehanic"));
 
         var count = Make.Ui<Text>();
+        var entry = Make.Ui<Image>();
         var group = Make.Obj("Group").With<Shop_Game_Grouo>("Name_Sprite", new[] { "medal_01", "medal_02" }, "txt_point", count,
-            "sprite_game", icon, "Txt_Player_Prefs", new[] { "One_Mehanic", "Two_Mehanic" });
+            "sprite_game", entry, "Txt_Player_Prefs", new[] { "One_Mehanic", "Two_Mehanic" });
         group.MaGaZine(1);
         Assert.Equal("500", count.text);
-        Assert.Equal("medal_02", icon.sprite.name);
+        Assert.Equal("medal_02", entry.sprite.name);
     }
 
     [Fact]
@@ -159,13 +175,17 @@ public class ShopTests
         var label = Make.Ui<Text>();
         var made = Make.Obj("Made");
         made.SetActive(false);
-        var choice = Make.Obj("Recipes").With<Artefact_Choice>("Name_img", new[] { "Axe", "Hammer", "Blade" }, "TXT_Mehanic", Texts(2),
+        var costs = Texts(2);
+        var icons = new[] { Make.Ui<Image>(), Make.Ui<Image>() };
+        var choice = Make.Obj("Recipes").With<Artefact_Choice>("Name_img", new[] { "Axe", "Hammer", "Blade" }, "TXT_Mehanic", costs,
             "_prefs", new[] { "One_Mehanic", "Two_Mehanic", "Three_Mehanic", "four_Mehanic" }, "Txt_Player", stock,
-            "Name_art", new[] { "medal_01", "medal_02", "medal_03", "medal_05" }, "Icons_art", new[] { Make.Ui<Image>(), Make.Ui<Image>() },
+            "Name_art", new[] { "medal_01", "medal_02", "medal_03", "medal_05" }, "Icons_art", icons,
             "kr_weapon", kraft, "txt_But", button, "Text_weapon", Make.Ui<Text>(), "CrafrtingWeapon", label, "Kr_object", made);
 
         choice.ClicID(1);
         Assert.Equal("Create", button.text);
+        Assert.Equal(new[] { "500", "500" }, Array.ConvertAll(costs, t => t.text));
+        Assert.Equal(new[] { "medal_03", "medal_05" }, Array.ConvertAll(icons, i => i.sprite.name));
         Assert.Equal(new[] { "600", "400" }, Array.ConvertAll(stock, t => t.text));
         kraft.Work_Craft();
         Assert.Equal(600, PlayerPrefs.GetInt("Three_Mehanic"));

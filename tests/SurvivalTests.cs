@@ -42,7 +42,7 @@ public class SurvivalTests
         {
             Engine.Reset();
             Controll.Cam = true;
-            GameMoneyAndGameChoice.StartMoneyGame = false;
+            GameMoneyAndGameChoice.StartMoneyGame = true;
             Zombe.Point = 0;
             v.set(5);
             PlayerPrefs.SetInt("Money", 10);
@@ -62,23 +62,32 @@ public class SurvivalTests
             Engine.Run(0.5f);
             Assert.Equal(dist, zombie.transform.position.z);
 
+            Make.Strike(zombie.transform.position, "Damage");
+            Assert.Equal(200, (int)Read.Field(z, "Hp"));
             Shoot(zombie);
             Assert.Equal(100, (int)Read.Field(z, "Hp"));
             Shoot(zombie);
             Assert.True(zombie == null);
             Assert.Equal(1, Zombe.Point);
             Assert.Equal(4, v.count());
-            Assert.Equal(11, PlayerPrefs.GetInt("Money"));
+            Assert.Equal(10, PlayerPrefs.GetInt("Money"));
             Assert.NotNull(GameObject.Find("Ragdoll(Clone)"));
         }
 
-        var zombe = new Zombe { Hp = 100 };
-        GameMoneyAndGameChoice.StartMoneyGame = true;
+        Engine.Reset();
+        PlayerPrefs.SetInt("Money", 10);
+        Make.Obj("Robot Kyle", tag: "Player");
+        var last = Zombie(typeof(Zombe), typeof(DamegeZombe), "zombe", 100);
+        var zombe = last.GetComponent<Zombe>();
+        Engine.Frame();
         zombe.UpWokZombie();
         Assert.Equal(100, zombe.Hp);
         GameMoneyAndGameChoice.StartMoneyGame = false;
         zombe.UpWokZombie();
         Assert.Equal(550, zombe.Hp);
+        for (int i = 0; i < 6; i++) Make.Strike(last.transform.position, "DamageZombe");
+        Assert.True(last == null);
+        Assert.Equal(11, PlayerPrefs.GetInt("Money"));
     }
 
     [Fact]
@@ -190,13 +199,13 @@ public class SurvivalTests
         choice.NextGame();
         Assert.False(panels[3].activeSelf || GameMoneyAndGameChoice.StartMoneyGame);
 
-        var pays = new (Action pay, int money)[] { (new ChoiceMoney().Translator, 500), (new ChoiceMoney().Translator1, 750),
-            (new ChoiceMoney().Translato2, 1000), (new for_lvl_Money().Money, 15000), (new OverMany().MoneyExit, 100000) };
+        var pays = new (Func<GameObject, Action> pay, int money)[] { (g => g.AddComponent<ChoiceMoney>().Translator, 500),
+            (g => g.AddComponent<ChoiceMoney>().Translator1, 750), (g => g.AddComponent<ChoiceMoney>().Translato2, 1000),
+            (g => g.AddComponent<for_lvl_Money>().Money, 15000), (g => g.AddComponent<OverMany>().MoneyExit, 100000) };
         foreach (var (pay, money) in pays)
         {
             PlayerPrefs.SetInt("Money", 7);
-            Make.Obj("Level");
-            pay();
+            pay(Make.Obj("Level"))();
             Engine.Frame();
             Assert.Equal(7 + money, PlayerPrefs.GetInt("Money"));
             Assert.Null(GameObject.Find("Level"));

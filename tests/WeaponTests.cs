@@ -32,22 +32,28 @@ public class WeaponTests
     [Fact]
     public void J3_HeldFireShootsAtGunRate_ReleaseStops_SwordModeSwings()
     {
-        foreach (var (odet, shots) in new[] { (0, 4), (1, 3) })
+        foreach (var (odet, interval) in new[] { (0, 0.8f), (1, 1f) })
         {
             var (fire, player, clips, flash) = Gun(odet, 2);
             fire.OnPointerDown(Touch);
             Assert.True(player.PlAnimator.GetBool("Shot") && flash.isPlaying);
-            Engine.Run(2.5f);
-            Assert.Equal(shots, Spawned.Count);
-            Assert.Same(clips[odet], player.GetComponent<AudioSource>().lastPlayed);
             var bullet = GameObject.Find("Bullet(Clone)");
+            Engine.Run(interval - 0.05f);
+            Assert.Equal(1, Spawned.Count);
+            Engine.Run(0.1f);
+            Assert.Equal(2, Spawned.Count);
+            Assert.Same(clips[odet], player.GetComponent<AudioSource>().lastPlayed);
             Assert.True(bullet.transform.position.x > 10 && System.Math.Abs(bullet.transform.position.z) < 0.01f);
+            Engine.Run(2.95f - interval - 0.05f);
+            Assert.True(bullet != null);
+            Engine.Run(0.15f);
+            Assert.True(bullet == null);
 
             fire.OnPointerUp(Touch);
             Assert.False(player.PlAnimator.GetBool("Shot") || flash.isPlaying);
+            int fired = Spawned.Count;
             Engine.Run(2);
-            Assert.Equal(shots, Spawned.Count);
-            Assert.True(bullet == null);
+            Assert.Equal(fired, Spawned.Count);
         }
 
         var sword = Gun(0, 1);
@@ -82,12 +88,15 @@ public class WeaponTests
         var swords = Make.Objs(3);
         var melee = Make.Obj("Swords").With<TrueWeapon>("Weapon", swords);
         var icons = Make.Objs(2);
-        var switcher = Make.Obj("Switch").With<WeponInterasion>("button_Weapon", Make.Objs(2), "controll", player,
+        var buttons = new[] { Make.Obj("Gun button"), Make.Obj("Sword button") };
+        buttons[0].SetActive(false);
+        var switcher = Make.Obj("Switch").With<WeponInterasion>("button_Weapon", buttons, "controll", player,
             "weapon", melee, "Icons", icons);
         var mesh = Make.Obj("Model").With<True_Weapon_New>("Name_Weapon", new[] { "medal_01", "medal_02", "Point" });
         Engine.Frame();
 
         Assert.Equal(2, GoGame.Go);
+        Assert.Equal(new[] { true, false }, Make.Shown(buttons));
         Assert.Equal(new[] { false, true, false, false }, System.Array.ConvertAll(guns, g => g.activeSelf));
         Assert.DoesNotContain(swords, s => s.activeSelf);
         Assert.True(icons[1].activeSelf && !icons[0].activeSelf);
@@ -95,12 +104,14 @@ public class WeaponTests
 
         switcher.FalseWeapon();
         Assert.Equal(1, GoGame.Go);
+        Assert.Equal(new[] { false, true }, Make.Shown(buttons));
         Assert.DoesNotContain(guns, g => g.activeSelf);
         Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(swords, s => s.activeSelf));
         Assert.True(icons[0].activeSelf && !icons[1].activeSelf);
 
         switcher.TrueWeapon();
         Assert.Equal(2, GoGame.Go);
+        Assert.Equal(new[] { true, false }, Make.Shown(buttons));
         Assert.True(guns[1].activeSelf);
         Assert.DoesNotContain(swords, s => s.activeSelf);
 
