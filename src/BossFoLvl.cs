@@ -76,9 +76,9 @@ public class BossFoLvl : MonoBehaviour
     /// </summary>
     public void Work_Boss()
     {
-        // Yaw only; pitch and roll are reset to zero before turning toward the player.
-        transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);//Фиксирует поворот по правильной оси
+        // Yaw only; pitch and roll are reset to zero after turning toward the player.
         transform.LookAt(player);// Смотрит на игрока - в координатах (player - это вариант Transform) player (Tr) = player.position, (pl) = player.gameObject
+        transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);//Фиксирует поворот по правильной оси
         dist = Vector3.Distance(transform.position, player.position);//Дистанция между координатами обьекта и позицией игрока
 
         if (No_error)

@@ -43,9 +43,6 @@ public class Bot_FoLvl : MonoBehaviour
 
     void Start()
     {
-        // Resets the static kill counter whenever any instance starts, so one bot spawning later
-        // wipes the count already gathered.
-        Point_Kl = 0;
         agent_Bot = GetComponent<NavMeshAgent>();//Получение компонетна с тем же именем за раз
         StartCoroutine(enumerator());
         controller_zmb = GetComponent<CharacterController>();// Получение компонента с тем же именем за раз
@@ -63,10 +60,9 @@ public class Bot_FoLvl : MonoBehaviour
 
     private void Update()
     {
-        // Keeps only the yaw from the previous frame; LookAt in Work_Zombie then sets a full
-        // rotation again.
-        transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);
         Work_Zombie();//Дальнейшая обработка движения
+        // Keeps only the yaw of the LookAt in Work_Zombie, so the bot stays upright.
+        transform.eulerAngles = new Vector3(0f, transform.eulerAngles.y, 0f);
         Life_Zombie();
     }
 

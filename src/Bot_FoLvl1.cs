@@ -5,7 +5,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 
 /// <summary>
-/// Weaker version of Bot_FoLvl with a lower damage table and no artefact drop or kill counter.
+/// Weaker version of Bot_FoLvl with Logic_BotBoss's damage table and no artefact drop or kill counter.
 /// </summary>
 public class Bot_FoLvl1 : MonoBehaviour
 {
@@ -106,8 +106,7 @@ public class Bot_FoLvl1 : MonoBehaviour
     }
    public void OnTriggerEnter(Collider other)// Обработка смерти при попадании
     {
-        // Only ids 0 to 3 do damage here, so the weapons that set TrueWeapon.Id to 4, 5 or 6 deal
-        // nothing to this bot.
+        // Ids 0 to 6 deal 0.2 to 9 per hit, as Logic_BotBoss's melee table does.
         if(other.tag == "DamageZombe")
         {
             switch (TrueWeapon.Id)//Система урона - при id = 1, нанести определённый урон
@@ -126,6 +125,18 @@ public class Bot_FoLvl1 : MonoBehaviour
 
                 case 3:
                     _Hp -= 1f;
+                    break;
+
+                case 4:
+                    _Hp -= 2f;
+                    break;
+
+                case 5:
+                    _Hp -= 4f;
+                    break;
+
+                case 6:
+                    _Hp -= 9f;
                     break;
             }
         }

@@ -42,8 +42,8 @@ public class Controll : MonoBehaviour
    public int Id_WeaponDmg = -1;
 
     /// <summary>
-    /// Zombe.Point and the static flags are reset here because statics keep their values when a
-    /// scene is reloaded.
+    /// Zombe.Point, Bot_FoLvl.Point_Kl and the static flags are reset here because statics keep
+    /// their values when a scene is reloaded.
     /// </summary>
     public void Start()
     {
@@ -51,6 +51,7 @@ public class Controll : MonoBehaviour
         _plControll = GetComponent<CharacterController>();
         _money = PlayerPrefs.GetInt("Money");
         Zombe.Point = 0;
+        Bot_FoLvl.Point_Kl = 0;
         // Time.timeScale is global and survives scene loads, so a scene entered while paused would
         // otherwise start frozen.
         if (Time.timeScale == 0)

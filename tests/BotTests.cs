@@ -82,6 +82,7 @@ public class BotTests
         UnityEngine.Random.InitState(21);
         Spawned.At.Clear();
         Work_Point_Bot.Point_Kill = 0;
+        Bot_FoLvl.Point_Kl = 0;
         TrueWeapon.Id = 1;
         Make.Obj("Robot Kyle", tag: "Player");
         var strong = Body("Bot", 0, 5);

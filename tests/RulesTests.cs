@@ -80,7 +80,7 @@ public class RulesTests
         var melee = new (GameObject enemy, string field, float[] table)[]
         {
             (bot, "_Hp", new[] { 0.5f, 0.9f, 1.3f, 1.9f, 3.5f, 4.3f, 6f, 0 }),
-            (weak, "_Hp", new[] { 0.2f, 0.4f, 0.6f, 1f, 0, 0, 0, 0 }),
+            (weak, "_Hp", new[] { 0.2f, 0.4f, 0.6f, 1f, 2f, 4f, 9f, 0 }),
             (boss, "_hp", new[] { 0.5f, 0.7f, 1f, 1.7f, 2.3f, 3.4f, 4f, 0 }),
             (logic, "hp", new[] { 0.2f, 0.4f, 0.6f, 1f, 2f, 4f, 9f, 0 }),
         };
