@@ -58,9 +58,7 @@ public class Damage : MonoBehaviour
                 
                     if (other.tag == "Damage" && controll.StartHpBronik == false && controll.HpBronik <= 0)
                     {
-                        // The amount is scaled by deltaTime/100. At 60 fps that is about 0.1 ×
-                        // 0.0167 / 100, roughly 0.0000167 Hp.
-                        controll.Hp -= 0.1f * Time.deltaTime/100;
+                        controll.Hp -= 0.1f;
                     }
                 
                 break;

@@ -59,7 +59,7 @@ public class DamgeBronick : MonoBehaviour
                 
                     if (other.tag == "Damage")
                     {
-                        controll.HpBronik -= 0.1f * Time.deltaTime / 100;
+                        controll.HpBronik -= 0.1f;
                     }
                 
                 break;

@@ -18,7 +18,7 @@ public class LookAt_newTrigger : MonoBehaviour
     }
     private void LateUpdate()
     {
-        if(Start_Aim)
+        if(Start_Aim && GameObject.FindGameObjectWithTag("Zomb") != null)
         {
             Job_Aim();
         }
@@ -37,8 +37,10 @@ public class LookAt_newTrigger : MonoBehaviour
     }
     private void OnTriggerExit(Collider other)
     {
-        // Any collider leaving clears the aim, not only a Zomb.
-        Start_Aim = false;
-        _zomb = null;
+        if(other.tag=="Zomb")
+        {
+            Start_Aim = false;
+            _zomb = null;
+        }
     }
 }

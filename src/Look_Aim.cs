@@ -19,12 +19,11 @@ public class Look_Aim : MonoBehaviour
 
     /// <summary>
     /// Each frame, the player is turned toward the first "Zomb"-tagged object if it is closer than
-    /// _radius. At least one such object must exist, because .transform is read straight from the
-    /// search result.
+    /// _radius; while none exists, nothing happens.
     /// </summary>
     public void Down_LookAt()
     {
-        if (Look_for)
+        if (Look_for && GameObject.FindGameObjectWithTag("Zomb") != null)
         {
             _zombe = GameObject.FindGameObjectWithTag("Zomb").transform;
             Dist = Vector3.Distance(tr_player.position, _zombe.position);

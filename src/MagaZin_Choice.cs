@@ -71,8 +71,8 @@ public class MagaZin_Choice : MonoBehaviour
         switch(GloBal_id)
         {
             case 0:
-               // The balance must be strictly greater than the price; exactly 15000 is refused.
-               if(15000<PlayerPrefs.GetInt("Money"))
+               // A balance equal to the price is enough; exactly 15000 buys it.
+               if(15000<=PlayerPrefs.GetInt("Money"))
                 {
                     Controll._money = PlayerPrefs.GetInt("Money") - 15000;
                     PlayerPrefs.SetInt("Money", Controll._money);
@@ -87,7 +87,7 @@ public class MagaZin_Choice : MonoBehaviour
                 }
                 break;
             case 1:
-                if (35000<PlayerPrefs.GetInt("Money"))
+                if (35000<=PlayerPrefs.GetInt("Money"))
                 {
                     Controll._money=PlayerPrefs.GetInt("Money") - 35000;
                     PlayerPrefs.SetInt("Money", Controll._money);
@@ -101,7 +101,7 @@ public class MagaZin_Choice : MonoBehaviour
                 }
                 break;
             case 2:
-                if (45000<PlayerPrefs.GetInt("Money"))
+                if (45000<=PlayerPrefs.GetInt("Money"))
                 {
                     Controll._money = PlayerPrefs.GetInt("Money") - 45000;
                     PlayerPrefs.SetInt("Money", Controll._money);
@@ -115,7 +115,7 @@ public class MagaZin_Choice : MonoBehaviour
                 }
                 break;
             case 3:
-                if (60000<PlayerPrefs.GetInt("Money"))
+                if (60000<=PlayerPrefs.GetInt("Money"))
                 {
                     Controll._money = PlayerPrefs.GetInt("Money") - 60000;
                     PlayerPrefs.SetInt("Money",Controll._money);

@@ -45,9 +45,14 @@ public class New_BuyWeapon : MonoBehaviour
         // entries.
         for(int a=0;a<=id_Buttons_Scale.Length-1;a++)
         {
-            // Indices 4 to 7 are swords using a smaller base scale; 0 to 3 use scale 1.
+            // Indices 4 to 7 are swords using a smaller base scale; 0 to 3 use scale 1. Both groups
+            // go back to their base scale, so only the chosen item stays enlarged.
             if (id_Buttons_Scale[4] == id_Buttons_Scale[id_weapon] || id_Buttons_Scale[5] == id_Buttons_Scale[id_weapon] || id_Buttons_Scale[6] == id_Buttons_Scale[id_weapon] || id_Buttons_Scale[7] == id_Buttons_Scale[id_weapon])
             {
+                id_Buttons_Scale[0].transform.localScale = new Vector3(1f, 1f, 1f);
+                id_Buttons_Scale[1].transform.localScale = new Vector3(1f, 1f, 1f);
+                id_Buttons_Scale[2].transform.localScale = new Vector3(1f, 1f, 1f);
+                id_Buttons_Scale[3].transform.localScale = new Vector3(1f, 1f, 1f);
                 id_Buttons_Scale[4].transform.localScale = new Vector3(0.25834f, 0.25834f, 0.25834f);
                 id_Buttons_Scale[5].transform.localScale = new Vector3(0.25834f, 0.25834f, 0.25834f);
                 id_Buttons_Scale[6].transform.localScale = new Vector3(0.25834f, 0.25834f, 0.25834f);
@@ -56,6 +61,10 @@ public class New_BuyWeapon : MonoBehaviour
             }
             else
             {
+                id_Buttons_Scale[4].transform.localScale = new Vector3(0.25834f, 0.25834f, 0.25834f);
+                id_Buttons_Scale[5].transform.localScale = new Vector3(0.25834f, 0.25834f, 0.25834f);
+                id_Buttons_Scale[6].transform.localScale = new Vector3(0.25834f, 0.25834f, 0.25834f);
+                id_Buttons_Scale[7].transform.localScale = new Vector3(0.25834f, 0.25834f, 0.25834f);
                 id_Buttons_Scale[0].transform.localScale = new Vector3(1f, 1f, 1f);
                 id_Buttons_Scale[1].transform.localScale = new Vector3(1f, 1f, 1f);
                 id_Buttons_Scale[2].transform.localScale = new Vector3(1f, 1f, 1f);

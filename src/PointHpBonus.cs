@@ -22,9 +22,8 @@ public class PointHpBonus : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            // The text shows the count before the increment.
-            textHp.text = controll.HpBonus.ToString();
             controll.HpBonus++;
+            textHp.text = controll.HpBonus.ToString();
             Destroy(gameObject);
         }
     }
@@ -35,8 +34,8 @@ public class PointHpBonus : MonoBehaviour
     {
         if (controll.HpBonus > 0)
         {
-            textHp.text = controll.HpBonus.ToString();
             controll.HpBonus -= 1;
+            textHp.text = controll.HpBonus.ToString();
             controll.Hp += 0.25f;
         }
     }

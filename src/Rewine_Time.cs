@@ -13,7 +13,7 @@ public class Rewine_Time : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        rot = Quaternion.Euler(new Vector3(transform.rotation.z, transform.rotation.x, transform.rotation.y));
+        rot = transform.rotation;
         List_pos = new List<Vector3>();
     }
 

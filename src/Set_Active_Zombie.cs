@@ -57,9 +57,9 @@ public class Set_Active_Zombie : MonoBehaviour
         if (Dist_Pos <= 2f)
         {
             _Mebu.GetComponent<Zombie_Mebu>().enabled = true;
-            // The panel logic below runs only on frames where the distance equals this exact
-            // float.
-            if (Dist_Pos == 0.6824223f)
+            // The panel logic below runs only on frames where the distance is this float, up to
+            // rounding.
+            if (Mathf.Approximately(Dist_Pos, 0.6824223f))
             {
                 Ch_buttins.SetActive(true);
                 animator.enabled = false;

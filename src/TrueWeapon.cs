@@ -13,8 +13,7 @@ public class TrueWeapon : MonoBehaviour
     // Start is called before the first frame update
     public void Start()
     {
-        // Go is set to 1 just before the check, so the check always passes at Start.
-        GoGame.Go = 1;
+        // Shows the sword only when the mode already set is melee; gun mode stays as it is.
         if (GoGame.Go == 1)
         {
             Active_Object();

@@ -46,7 +46,7 @@ public class MenuTests
         Assert.True(mebu.enabled);
         Assert.InRange(zombie.transform.position.z, 6, 7.5f);
 
-        camera.transform.position = new Vector3(0, 0, 0.6824223f);
+        camera.transform.position = new Vector3(0.2f, 0, 0.652457f);
         menu.Id_Position(1);
         Assert.False(choicePanel.activeSelf);
         Engine.Run(1);

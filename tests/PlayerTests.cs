@@ -158,13 +158,16 @@ public class PlayerActionTests
         var player = Make.Player();
         player.player = player.gameObject;
         var zomb = Make.Obj("Zomb", 5, 0, 0, "Zomb");
-        Make.Obj("Aim").With<Look_Aim>("_radius", 3f);
+        var look = Make.Obj("Aim").With<Look_Aim>("_radius", 3f);
         Engine.Frame();
         Assert.True(Vector3.Angle(player.transform.forward, Vector3.forward) < 1);
 
         zomb.transform.position = new Vector3(-2, 0, 0);
         Engine.Frame();
         Assert.True(Vector3.Angle(player.transform.forward, Vector3.left) < 1);
+        Object.Destroy(zomb);
+        Engine.Frame();
+        look.Update();
 
         Engine.Reset();
         player = Make.Player();

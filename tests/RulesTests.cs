@@ -11,7 +11,7 @@ public class RulesTests
     public void PlayerDamageFollowsLevelAndBossModes()
     {
         var cases = new (int level, int boss, float armour, float hp)[] { (1, 0, 0.4f, 0.6f), (2, 0, 0.6f, 0.9f), (3, 0, 0.4f, 0.7f),
-            (1, 1, 0.2f, 0.1f), (4, 0, 0.2f, 0.5f) };
+            (1, 1, 0.3f, 0.2f), (4, 0, 0.2f, 0.5f) };
         foreach (var c in cases)
         {
             Engine.Reset();

@@ -44,6 +44,7 @@ public class ShopTests
         Assert.Equal("Put on", putOn.text);
         Assert.Equal(1.2f, items[3].transform.localScale.x);
         Assert.Equal(1f, items[0].transform.localScale.x);
+        Assert.Equal(0.25834f, items[5].transform.localScale.x);
         shop.Buy();
         Assert.Equal(200, PlayerPrefs.GetInt("Money"));
         Assert.Equal(0, PlayerPrefs.GetInt("forSave4"));
@@ -128,7 +129,7 @@ public class ShopTests
     public void J23_MaterialShopSellsMedals()
     {
         Engine.Reset();
-        PlayerPrefs.SetInt("Money", 35000);
+        PlayerPrefs.SetInt("Money", 34999);
         var icon = Make.Ui<Image>();
         var price = Make.Ui<Text>();
         var noShop = Make.Obj("No shop");
@@ -143,7 +144,7 @@ public class ShopTests
         Assert.Equal(1.2f, medals[1].transform.localScale.x);
         Assert.Equal(1f, medals[0].transform.localScale.x);
         shop.Buy_Sh();
-        Assert.Equal(35000, PlayerPrefs.GetInt("Money"));
+        Assert.Equal(34999, PlayerPrefs.GetInt("Money"));
         Assert.True(noShop.activeSelf);
         Engine.Run(1.05f);
         Assert.False(noShop.activeSelf);

@@ -86,12 +86,12 @@ public class WeaponTests
         var guns = Make.Objs(4);
         player.ActivGameobj = guns;
         var swords = Make.Objs(3);
-        var melee = Make.Obj("Swords").With<TrueWeapon>("Weapon", swords);
         var icons = Make.Objs(2);
         var buttons = new[] { Make.Obj("Gun button"), Make.Obj("Sword button") };
         buttons[0].SetActive(false);
-        var switcher = Make.Obj("Switch").With<WeponInterasion>("button_Weapon", buttons, "controll", player,
-            "weapon", melee, "Icons", icons);
+        var switcher = Make.Obj("Switch").With<WeponInterasion>("button_Weapon", buttons, "controll", player, "Icons", icons);
+        var melee = Make.Obj("Swords").With<TrueWeapon>("Weapon", swords);
+        Engine.Set(switcher, "weapon", melee);
         var mesh = Make.Obj("Model").With<True_Weapon_New>("Name_Weapon", new[] { "medal_01", "medal_02", "Point" });
         Engine.Frame();
 

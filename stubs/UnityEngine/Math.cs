@@ -143,6 +143,9 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp01(float value) => Math.Clamp(value, 0f, 1f);
+        /// <summary>Equal up to a millionth of the larger value, or a few float epsilons near zero.</summary>
+        public static bool Approximately(float a, float b) =>
+            Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8);
     }
 
     public static class Random
