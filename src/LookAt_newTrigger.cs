@@ -14,11 +14,12 @@ public class LookAt_newTrigger : MonoBehaviour
     private void Job_Aim()
     {
         // Takes the first Zomb in the scene, which may not be the one inside the trigger.
-        _zomb = GameObject.FindGameObjectWithTag("Zomb").transform;
+        GameObject zomb = GameObject.FindGameObjectWithTag("Zomb");
+        _zomb = zomb != null ? zomb.transform : null;
     }
     private void LateUpdate()
     {
-        if(Start_Aim && GameObject.FindGameObjectWithTag("Zomb") != null)
+        if(Start_Aim)
         {
             Job_Aim();
         }

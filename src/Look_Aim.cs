@@ -23,9 +23,10 @@ public class Look_Aim : MonoBehaviour
     /// </summary>
     public void Down_LookAt()
     {
-        if (Look_for && GameObject.FindGameObjectWithTag("Zomb") != null)
+        GameObject zomb = GameObject.FindGameObjectWithTag("Zomb");
+        if (Look_for && zomb != null)
         {
-            _zombe = GameObject.FindGameObjectWithTag("Zomb").transform;
+            _zombe = zomb.transform;
             Dist = Vector3.Distance(tr_player.position, _zombe.position);
             if (Dist < _radius)
             {
