@@ -47,7 +47,7 @@ public class Artefact_Choice : MonoBehaviour
         if(TrueWeapon.Id>=4)
         {
             // Only crafted weapons use ids 4 and above, so only they switch the label to Clothe.
-            CrafrtingWeapon.text = "Clothe".ToString();
+            CrafrtingWeapon.text = "Clothe";
         }
     }
     public void ClicID(int id)
@@ -57,15 +57,15 @@ public class Artefact_Choice : MonoBehaviour
         for(int a=0;a<=Name_img.Length-1;a++)
         {
             // Writes the same name on every pass; id must be valid for Name_img.
-            Text_weapon.text = Name_img[id].ToString();
+            Text_weapon.text = Name_img[id];
         }
         switch(id)
         {
             case 0:
                 // Displayed costs are fixed text; recipe 0 really charges Kraft_Weapon's One_price
                 // and Two_price, which can differ.
-                TXT_Mehanic[0].text ="15".ToString();
-                TXT_Mehanic[1].text = "54".ToString();
+                TXT_Mehanic[0].text ="15";
+                TXT_Mehanic[1].text = "54";
                 Txt_Player[0].text = PlayerPrefs.GetInt(_prefs[0]).ToString();
                 Txt_Player[1].text = PlayerPrefs.GetInt(_prefs[1]).ToString();
                 Icons_art[0].sprite = Resources.Load<Sprite>(Name_art[0]);
@@ -83,18 +83,18 @@ public class Artefact_Choice : MonoBehaviour
                         // 2 gives 6.
                         TrueWeapon.Id = 5;
                         Kr_object.SetActive(true);
-                        CrafrtingWeapon.text = "Put on".ToString();
-                        txt_But.text = "Made".ToString();
+                        CrafrtingWeapon.text = "Put on";
+                        txt_But.text = "Made";
                     }
                     else
                     {
-                        txt_But.text = "Create".ToString();
+                        txt_But.text = "Create";
                     }
                 }
                 break;
             case 1:
-                TXT_Mehanic[0].text ="500".ToString();
-                TXT_Mehanic[1].text = "500".ToString();
+                TXT_Mehanic[0].text ="500";
+                TXT_Mehanic[1].text = "500";
                 Txt_Player[0].text = PlayerPrefs.GetInt(_prefs[2]).ToString();
                 Txt_Player[1].text = PlayerPrefs.GetInt(_prefs[3]).ToString();
                 Icons_art[0].sprite= Resources.Load<Sprite>(Name_art[2]);
@@ -104,17 +104,17 @@ public class Artefact_Choice : MonoBehaviour
                 {
                     TrueWeapon.Id = 4;
                     Kr_object.SetActive(true);
-                    CrafrtingWeapon.text = "Put on".ToString();
-                    txt_But.text = "Made".ToString();
+                    CrafrtingWeapon.text = "Put on";
+                    txt_But.text = "Made";
                 }
                 else
                 {
-                    txt_But.text = "Create".ToString();
+                    txt_But.text = "Create";
                 }
                     break;
             case 2:
-                TXT_Mehanic[0].text = "2000".ToString();
-                TXT_Mehanic[1].text = "2000".ToString();
+                TXT_Mehanic[0].text = "2000";
+                TXT_Mehanic[1].text = "2000";
                 // Recipe 2 shows stock from _prefs[1] and _prefs[3], which must match Two_Mehanic
                 // and four_Mehanic spent by Kraft_Weapon.
                 Txt_Player[0].text = PlayerPrefs.GetInt(_prefs[1]).ToString();
@@ -126,12 +126,12 @@ public class Artefact_Choice : MonoBehaviour
                 {
                     TrueWeapon.Id = 6;
                     Kr_object.SetActive(true);
-                    CrafrtingWeapon.text = "Put on".ToString();
-                    txt_But.text = "Made".ToString();
+                    CrafrtingWeapon.text = "Put on";
+                    txt_But.text = "Made";
                 }
                 else
                 {
-                    txt_But.text = "Create".ToString();
+                    txt_But.text = "Create";
                 }
                 break;
 

@@ -113,7 +113,7 @@ public class BossZombeRobot : MonoBehaviour
     {
         if (shotTimer <= 0)
         {
-            SpShot = Instantiate(Bullet, PointShot.transform.position, Quaternion.identity) as Transform;
+            SpShot = Instantiate(Bullet, PointShot.transform.position, Quaternion.identity);
             SpShot.GetComponent<Rigidbody>().AddForce(transform.forward * 5000);
             shotTimer = shotSpeed;
         }

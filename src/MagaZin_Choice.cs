@@ -50,19 +50,19 @@ public class MagaZin_Choice : MonoBehaviour
         {
             case 0:
                 Sprits.sprite=Resources.Load<Sprite>("medal_01");
-                Price_txt.text = "15000".ToString();
+                Price_txt.text = "15000";
                 break;
             case 1:
                 Sprits.sprite = Resources.Load<Sprite>("medal_02");
-                Price_txt.text = "35000".ToString();
+                Price_txt.text = "35000";
                 break;
             case 2:
                 Sprits.sprite = Resources.Load<Sprite>("medal_03");
-                Price_txt.text = "45000".ToString();
+                Price_txt.text = "45000";
                 break;
             case 3:
                 Sprits.sprite = Resources.Load<Sprite>("medal_05");
-                Price_txt.text = "60000".ToString();
+                Price_txt.text = "60000";
                 break;
         }
     }

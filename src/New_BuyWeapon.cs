@@ -38,7 +38,7 @@ public class New_BuyWeapon : MonoBehaviour
     {
         if (id_weapon != _global_ID)
         {
-            put_on.text = "Put on".ToString();
+            put_on.text = "Put on";
         }
         _global_ID = id_weapon;
         // The loop repeats the same work once per element; each array needs at least eight
@@ -95,35 +95,35 @@ public class New_BuyWeapon : MonoBehaviour
         // Each key is compared with its slot's id; matching clears that slot's price text.
         if(PlayerPrefs.GetInt("oneSave1")==0)
         {
-            status_price[0].text = string.Empty.ToString();
+            status_price[0].text = string.Empty;
         }
         if (PlayerPrefs.GetInt("twoSave2") == 1)
         {
-            status_price[1].text = string.Empty.ToString();
+            status_price[1].text = string.Empty;
         }
         if (PlayerPrefs.GetInt("threeSave3") == 2)
         {
-            status_price[2].text = string.Empty.ToString();
+            status_price[2].text = string.Empty;
         }
         if (PlayerPrefs.GetInt("forSave4") == 3)
         {
-            status_price[3].text = string.Empty.ToString();
+            status_price[3].text = string.Empty;
         }
         if(PlayerPrefs.GetInt("one_Sword4")==4)
         {
-            status_price[4].text = string.Empty.ToString();
+            status_price[4].text = string.Empty;
         }
         if (PlayerPrefs.GetInt("Two_Sword5") == 5)
         {
-            status_price[5].text = string.Empty.ToString();
+            status_price[5].text = string.Empty;
         }
         if (PlayerPrefs.GetInt("Three_Sword6") == 6)
         {
-            status_price[6].text = string.Empty.ToString();
+            status_price[6].text = string.Empty;
         }
         if (PlayerPrefs.GetInt("For_Sword7") == 7)
         {
-            status_price[7].text = string.Empty.ToString();
+            status_price[7].text = string.Empty;
         }
     }
     public void Work_buy()
@@ -159,35 +159,35 @@ public class New_BuyWeapon : MonoBehaviour
         {
             case 0:
                 Odet.Id = 0;
-                put_on.text = "Clothed".ToString();
+                put_on.text = "Clothed";
                 break;
             case 1:
                 Odet.Id = 1;
-                put_on.text = "Clothed".ToString();
+                put_on.text = "Clothed";
                 break;
             case 2:
                 Odet.Id = 2;
-                put_on.text = "Clothed".ToString();
+                put_on.text = "Clothed";
                 break;
             case 3:
                 Odet.Id = 3;
-                put_on.text = "Clothed".ToString();
+                put_on.text = "Clothed";
                 break;   
             case 4:
                 TrueWeapon.Id = 0;
-                put_on.text = "Clothed".ToString();
+                put_on.text = "Clothed";
                 break;
             case 5:
                 TrueWeapon.Id = 1;
-                put_on.text = "Clothed".ToString();
+                put_on.text = "Clothed";
                 break;
             case 6:
                 TrueWeapon.Id = 2;
-                put_on.text = "Clothed".ToString();
+                put_on.text = "Clothed";
                 break;
             case 7:
                 TrueWeapon.Id = 3;
-                put_on.text = "Clothed".ToString();
+                put_on.text = "Clothed";
                 break;
         }
     }

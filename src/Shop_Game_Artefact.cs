@@ -33,33 +33,33 @@ public class Shop_Game_Artefact : MonoBehaviour
                 // as a string, for example key "1" holding "1".
                 if(PlayerPrefs.GetString("1") == "1")
                 {
-                    Weapon_text.text = "Put on".ToString();
+                    Weapon_text.text = "Put on";
                 }
                 else
                 {
-                    Weapon_text.text = "not done".ToString();
+                    Weapon_text.text = "not done";
                 }
                 break;
 
             case 1:
                 if(PlayerPrefs.GetString("2") == "2")
                 {
-                    Weapon_text.text = "Put on".ToString();
+                    Weapon_text.text = "Put on";
                 }
                 else
                 {
-                    Weapon_text.text = "not done".ToString();
+                    Weapon_text.text = "not done";
                 }
                 break;
 
             case 2:
                 if(PlayerPrefs.GetString("3") == "3")
                 {
-                    Weapon_text.text = "Put on".ToString();
+                    Weapon_text.text = "Put on";
                 }
                 else
                 {
-                    Weapon_text.text = "not done".ToString();
+                    Weapon_text.text = "not done";
                 }
                 break;
         }
