@@ -135,9 +135,9 @@ public class BossFoLvl : MonoBehaviour
     {
         // The int overload excludes the upper bound, so the roll is 1 to 9; only 1, 3, 7 and 8 pay
         // out, which is 4 chances in 9.
-        int _id = Random.RandomRange(1, 10);
-        print(_id);
-        switch (_id)
+        int roll = Random.RandomRange(1, 10);
+        print(roll);
+        switch (roll)
         {
             case 1:
                 // Adds to the saved total and writes it back, for example 30 stored plus 20 gives

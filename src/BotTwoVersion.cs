@@ -127,9 +127,9 @@ public class BotTwoVersion : MonoBehaviour
     public void Random_Artefact()
     {
         // The roll is 1 to 9; cases 1, 2, 5 and 8 pay 8, 2, 1 and 9 points.
-        int _id = Random.RandomRange(1, 10);
-        print(_id);
-        switch (_id)
+        int roll = Random.RandomRange(1, 10);
+        print(roll);
+        switch (roll)
         {
             case 2:
                 Game_Artefact.Game_Artefact_TwoPoint = PlayerPrefs.GetInt("Two_Mehanic") + 2;

@@ -65,11 +65,11 @@ public class Logic_BotBoss : MonoBehaviour
             Instantiate(Ragdoll, gameObject.transform.position, transform.rotation);
             // Destroy takes effect at the end of the frame, so the reward code below still runs.
             Destroy(gameObject);
-            // The upper bound is exclusive, so a is 1 to 9; only 3, 4, 5 and 9 give a reward, 4
+            // The upper bound is exclusive, so roll is 1 to 9; only 3, 4, 5 and 9 give a reward, 4
             // chances in 9.
-            int a = Random.RandomRange(1,10);
-            print(a);
-            switch (a)
+            int roll = Random.RandomRange(1,10);
+            print(roll);
+            switch (roll)
             {
                 case 3:
                     // Each reward adds 35 to the stored count, for example 100 becomes 135, and

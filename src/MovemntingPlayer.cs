@@ -3,7 +3,7 @@ using UnityEngine;
 public class MovemntingPlayer : MonoBehaviour
 {
     public float SPeed;
-    private Transform tartget;
+    private Transform target;
 
     // Start is called before the first frame update
     void Start()
@@ -18,7 +18,7 @@ public class MovemntingPlayer : MonoBehaviour
         {
             SetTarget();
         }
-        if (tartget)
+        if (target)
         {
             MovePlayer();
         }
@@ -43,20 +43,20 @@ public class MovemntingPlayer : MonoBehaviour
         }
         // Only one marker exists at a time. The previous one is destroyed before a new one is
         // placed.
-        if (tartget)
+        if (target)
         {
-            Destroy(tartget.gameObject);
+            Destroy(target.gameObject);
         }
         // Needs a prefab named "Point" under a Resources folder.
         GameObject point = Instantiate(Resources.Load("Point"), hit.point, Quaternion.identity) as GameObject;
-        tartget = point.transform;
+        target = point.transform;
     }
 
     private void MovePlayer()
     {
         // SPeed is in units per second. There is no arrival check, so the player keeps facing the
         // marker after reaching it.
-        transform.position = Vector3.MoveTowards(transform.position, tartget.position, SPeed * Time.deltaTime);
-        transform.LookAt(tartget);
+        transform.position = Vector3.MoveTowards(transform.position, target.position, SPeed * Time.deltaTime);
+        transform.LookAt(target);
     }
 }

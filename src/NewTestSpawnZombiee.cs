@@ -21,8 +21,8 @@ public class NewTestSpawnZombiee : MonoBehaviour
     {
         if (_stop)
         {
-            int RandompWpEffect = Random.Range(0, _object.Length);
-            Instantiate(_bot, _object[RandompWpEffect].transform.position, Quaternion.identity);
+            int index = Random.Range(0, _object.Length);
+            Instantiate(_bot, _object[index].transform.position, Quaternion.identity);
             _pointSpawn++;
             if (_pointSpawn >= 3)
             {

@@ -47,9 +47,9 @@ public class Zombe1 : MonoBehaviour
     public void Random_Artefact()
     {
         // The roll is 1 to 9. Only 1, 2, 6 and 7 grant 5 points, a 4 in 9 chance.
-        int Rundory = UnityEngine.Random.RandomRange(1, 10);
-        print(Rundory);
-        switch (Rundory)
+        int roll = UnityEngine.Random.RandomRange(1, 10);
+        print(roll);
+        switch (roll)
         {
             case 1:
                 Game_Artefact.Game_Artefact_TwoPoint = PlayerPrefs.GetInt("Two_Mehanic") + 5;

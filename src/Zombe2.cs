@@ -58,9 +58,9 @@ public class Zombe2 : MonoBehaviour
     {
         // The integer overload excludes 10, so the roll is 1 to 9. Four values grant 5 points
         // each.
-        int Rundory = UnityEngine.Random.RandomRange(1, 10);
-        print(Rundory);
-        switch (Rundory)
+        int roll = UnityEngine.Random.RandomRange(1, 10);
+        print(roll);
+        switch (roll)
         {
             case 1:
                 Game_Artefact.Game_Artefact_TwoPoint = PlayerPrefs.GetInt("Two_Mehanic") + 5;
