@@ -41,7 +41,7 @@ public class BossFoLvl : MonoBehaviour
     /// <summary>
     /// В данной релизации это задержка для старта
     /// </summary>
-    IEnumerator enumerator()
+    IEnumerator StartChase()
     {
         // The agent and the player lookup start only after this delay; until then Update runs with
         // the player reference set in the Inspector.
@@ -65,7 +65,7 @@ public class BossFoLvl : MonoBehaviour
     //</summary>
     void Start()
     {
-        StartCoroutine(enumerator());
+        StartCoroutine(StartChase());
     }
 
     /// <summary>

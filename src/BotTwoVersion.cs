@@ -35,7 +35,7 @@ public class BotTwoVersion : MonoBehaviour
     //Этот код был написан для того чтобы предподгрузить всё
     //Я так делаю помоему все свои скрипты, если что
     //</summary>
-    IEnumerator enumerator()
+    IEnumerator EnableAgent()
     {
         // This runs inside StartCoroutine, before Start assigns _navMesh, so it acts on the agent
         // set in the Inspector.
@@ -48,7 +48,7 @@ public class BotTwoVersion : MonoBehaviour
     /// </summary>
     public void Start()
     {
-        StartCoroutine(enumerator());
+        StartCoroutine(EnableAgent());
         _navMesh = GetComponent<NavMeshAgent>();//Доступ к компоненту - на русском - это доступ к компоненту NavMeshAgent, который навешен на объект этого бота
         _player = GameObject.FindGameObjectWithTag("Player").transform;//Доступ к кординатам PLayer'a, по его тегу
         _anim = GetComponent<Animator>();//Доступ к компоненту(аниматору) который навешен на этот объект в Unity

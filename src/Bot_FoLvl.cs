@@ -44,7 +44,7 @@ public class Bot_FoLvl : MonoBehaviour
     void Start()
     {
         agent_Bot = GetComponent<NavMeshAgent>();//Получение компонетна с тем же именем за раз
-        StartCoroutine(enumerator());
+        StartCoroutine(EnableAgent());
         controller_zmb = GetComponent<CharacterController>();// Получение компонента с тем же именем за раз
         _player = GameObject.FindGameObjectWithTag("Player").transform;//Получение объекта по тегу
     }
@@ -52,7 +52,7 @@ public class Bot_FoLvl : MonoBehaviour
     /// <summary>
     /// The agent is enabled at once; the two-second wait has no effect because nothing follows it.
     /// </summary>
-    IEnumerator enumerator()
+    IEnumerator EnableAgent()
     {
         agent_Bot.enabled = true;//Чтобы он не тух((
         yield return new WaitForSeconds(2f);

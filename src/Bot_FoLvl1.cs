@@ -45,12 +45,12 @@ public class Bot_FoLvl1 : MonoBehaviour
     void Start()
     {
         agent_Bot = GetComponent<NavMeshAgent>();//Получение компонетна с тем же именем за раз
-        StartCoroutine(enumerator());
+        StartCoroutine(EnableAgent());
         controller_zmb = GetComponent<CharacterController>();// Получение компонента с тем же именем за раз
         _player = GameObject.FindGameObjectWithTag("Player").transform;//Получение объекта по тегу
     }
 
-    IEnumerator enumerator()
+    IEnumerator EnableAgent()
     {
         agent_Bot.enabled = true;//Чтобы он не тух((
         yield return new WaitForSeconds(2f);

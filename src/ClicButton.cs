@@ -25,7 +25,7 @@ public class ClicButton : MonoBehaviour
     public void LoadingProgeress(int index)
     {
         //Запуск корутины
-        StartCoroutine(enumerator(index));
+        StartCoroutine(LoadWithProgress(index));
 
         //При нажатии убираются такие объекты
         Button_NaZad.SetActive(false);
@@ -67,7 +67,7 @@ public class ClicButton : MonoBehaviour
 	
 	//Обявление Корутины - здесь собственно при нажатии переносит по нажатиям, сцены
     //В которой есть на определённом объекте навешенный данный clases
-    IEnumerator enumerator(int id)
+    IEnumerator LoadWithProgress(int id)
     {
         // The scene build index equals the button index, and slider[index-1] belongs to it, so
         // both arrays need five entries.

@@ -9,7 +9,7 @@ public class GameMoneyAndGameChoice : MonoBehaviour
     /// <summary>
     /// WaitForSeconds uses scaled time, so this does not finish while timeScale is 0.
     /// </summary>
-    IEnumerator enumerator()
+    IEnumerator ActivatePanel()
     {
         yield return new WaitForSeconds(0.1f);
         _activePane = true;

@@ -27,7 +27,7 @@ public class Logic_BotBoss : MonoBehaviour
     private bool _active_Dist;
     [SerializeField]
     private Controll controll;
-    IEnumerator enumerator()
+    IEnumerator EnableAgent()
     {
         // The agent is enabled a tenth of a second after start rather than at once.
         yield return new WaitForSeconds(0.1f);
@@ -36,7 +36,7 @@ public class Logic_BotBoss : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        StartCoroutine(enumerator());
+        StartCoroutine(EnableAgent());
         // The serialized agent and animator are overwritten with the components on this object.
         agent = GetComponent<NavMeshAgent>();
         controll_Anim = GetComponent<Animator>();

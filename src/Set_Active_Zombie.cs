@@ -33,7 +33,7 @@ public class Set_Active_Zombie : MonoBehaviour
     {
         Pos_camera = new List<Vector3>();
     }
-    IEnumerator enumerator_Time_work()
+    IEnumerator ClearStopLater()
     {
         yield return new WaitForSeconds(2f);
         Stop = false;

@@ -9,7 +9,7 @@ public class Up_Door : MonoBehaviour
     [SerializeField] private Spawn_BotThis_Work _Work;
     [SerializeField] private bool stop = true;
     [SerializeField] private bool Word_start = true;
-    IEnumerator time()
+    IEnumerator SpawnBotLater()
     {
         yield return new WaitForSeconds(1);
         _Work.Spawn_Game_Bot();
@@ -33,7 +33,7 @@ public class Up_Door : MonoBehaviour
                 if (stop == true)
                 {
                     transform.Translate(Vector3.right * _speed* Time.deltaTime);
-                    StartCoroutine(time());
+                    StartCoroutine(SpawnBotLater());
                     if (transform.position.x >= 74f)
                     {
                         stop = false;

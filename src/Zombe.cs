@@ -30,7 +30,7 @@ public class Zombe : MonoBehaviour
     /// <summary>
     /// Until StartZomb is set, Dist stays 0, so the first frames take the attack branch.
     /// </summary>
-    IEnumerator Enumerator()
+    IEnumerator FindPlayer()
     {
         Agent = GetComponent<NavMeshAgent>();
         yield return new WaitForSeconds(.2f);
@@ -41,7 +41,7 @@ public class Zombe : MonoBehaviour
 
     public void Start()
     {
-        StartCoroutine(Enumerator());
+        StartCoroutine(FindPlayer());
         gameObject.GetComponent<Animator>().SetBool("Run1", true);
         _zombeControll = GetComponent<CharacterController>();
     }

@@ -27,7 +27,7 @@ public class Zombe1 : MonoBehaviour
     /// Until _startZomb is set, Dist stays 0, so the first frames take the attack branch and
     /// disable the agent again.
     /// </summary>
-    IEnumerator Enumerator()
+    IEnumerator FindPlayer()
     {
         Agent = GetComponent<NavMeshAgent>();
         yield return new WaitForSeconds(.2f);
@@ -38,7 +38,7 @@ public class Zombe1 : MonoBehaviour
 
     public void Start()
     {
-        StartCoroutine(Enumerator());
+        StartCoroutine(FindPlayer());
         gameObject.GetComponent<Animator>().SetBool("Run1", true);
 
         _zombeControll = GetComponent<CharacterController>();

@@ -25,7 +25,7 @@ public class Zombe3 : MonoBehaviour
     /// Both flags are set in the same frame, so their order here does not matter. Until then Dist
     /// stays 0 and the attack branch runs.
     /// </summary>
-    IEnumerator Enumerator()
+    IEnumerator FindPlayer()
     {
         Agent = GetComponent<NavMeshAgent>();
         yield return new WaitForSeconds(.2f);
@@ -36,7 +36,7 @@ public class Zombe3 : MonoBehaviour
 
     public void Start()
     {
-        StartCoroutine(Enumerator());
+        StartCoroutine(FindPlayer());
         gameObject.GetComponent<Animator>().SetBool("Run1", true);
 
         _zombeControll = GetComponent<CharacterController>();
