@@ -9,7 +9,7 @@ public class BuySword : MonoBehaviour
     int one = 0;
     int two = 0;
     int three = 0;
-    int foor = 0;
+    int four = 0;
     [SerializeField]
     private GameObject errorShop;
     void Start()
@@ -21,10 +21,10 @@ public class BuySword : MonoBehaviour
     public void ShopFireSword() //функция покупки и сетактив данного меча
     {
         // Costs 0, so this purchase always succeeds.
-        int fireSword = 0;
-        if (sum >= fireSword)
+        int price = 0;
+        if (sum >= price)
         {
-            sum = PlayerPrefs.GetInt("Money") - fireSword;
+            sum = PlayerPrefs.GetInt("Money") - price;
             Odet.Start = false;
             PlayerPrefs.SetInt("Money", sum);
             one = 1;
@@ -37,11 +37,10 @@ public class BuySword : MonoBehaviour
     }
     public void ShopBylova()
     {
-        // This local hides the field named one.
-        int one = 1500;
-        if (sum >= one)
+        int price = 1500;
+        if (sum >= price)
         {
-            sum = PlayerPrefs.GetInt("Money") - one;
+            sum = PlayerPrefs.GetInt("Money") - price;
             two = 2;
             PlayerPrefs.SetInt("Money", sum);
             PlayerPrefs.SetInt("twoo", two);
@@ -58,10 +57,10 @@ public class BuySword : MonoBehaviour
     /// </summary>
     public void ShopTopor()
     {
-        int one = 3500;
-        if (sum >= one)
+        int price = 3500;
+        if (sum >= price)
         {
-            sum = PlayerPrefs.GetInt("Money") - one;
+            sum = PlayerPrefs.GetInt("Money") - price;
             three = 3;
             PlayerPrefs.SetInt("Money", sum);
             PlayerPrefs.SetInt("three3", three);
@@ -74,13 +73,13 @@ public class BuySword : MonoBehaviour
     }
     public void ShopWaitSword()
     {
-        int one = 2500;
-        if (sum >= one)
+        int price = 2500;
+        if (sum >= price)
         {
-            sum = PlayerPrefs.GetInt("Money") - one;;
+            sum = PlayerPrefs.GetInt("Money") - price;
             PlayerPrefs.SetInt("Money", sum);
-            foor = 4;
-            PlayerPrefs.SetInt("foor4", foor);
+            four = 4;
+            PlayerPrefs.SetInt("foor4", four);
             Odet.Start = false;
         }
         else

@@ -14,12 +14,12 @@ public class Shop_Game_Grouo : MonoBehaviour
     [SerializeField]
     private Image sprite_game;
 
-    private string Word;
+    private string spriteName;
 
     [SerializeField]
     private string[] Txt_Player_Prefs;// указать тот же порядок, что и выше
 
-    private string _word_Txt;
+    private string prefsKey;
 
     /// <summary>
     /// Shows the sprite and saved point count for one entry; Txt_Player_Prefs has to follow the
@@ -31,12 +31,12 @@ public class Shop_Game_Grouo : MonoBehaviour
         // must be a valid index in both arrays.
         for (int a = 0; a <= Name_Sprite.Length - 1; a ++)
         {
-            Word = Name_Sprite[id];
-            sprite_game.sprite = Resources.Load<Sprite>(Word);
-            _word_Txt = Txt_Player_Prefs[id];            
+            spriteName = Name_Sprite[id];
+            sprite_game.sprite = Resources.Load<Sprite>(spriteName);
+            prefsKey = Txt_Player_Prefs[id];            
         }
 
          // A key that was never saved reads as 0.
-         txt_point.text = PlayerPrefs.GetInt(_word_Txt).ToString();
+         txt_point.text = PlayerPrefs.GetInt(prefsKey).ToString();
     }
 }

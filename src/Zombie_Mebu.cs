@@ -8,7 +8,7 @@ public class Zombie_Mebu : MonoBehaviour
     [SerializeField] Transform Zombie;
     public NavMeshAgent Agent_Bot;
 
-    void Sp_bot()
+    void WalkToTarget()
     {
         
         Agent_Bot.enabled = true;
@@ -20,7 +20,7 @@ public class Zombie_Mebu : MonoBehaviour
         // menu.
         Time.timeScale = 1;
         // This uses the inspector-assigned Agent_Bot, because GetComponent runs on the next line.
-        Sp_bot();
+        WalkToTarget();
         Agent_Bot = GetComponent<NavMeshAgent>();
         animator_zomb = GetComponent<Animator>();
     }
@@ -29,6 +29,6 @@ public class Zombie_Mebu : MonoBehaviour
         // This is looked up by tag every frame, so a tagged object must exist.
         target_Bot = GameObject.FindGameObjectWithTag("Pos_zombie").transform;
         if(Play_Anim.Start_Corutune == false)
-        Sp_bot();
+        WalkToTarget();
     }
 }
